@@ -1,0 +1,86 @@
+namespace Torlafen.Framework2010.Utility.Properties {
+    /// <summary>
+    ///   ローカライズされた文字列などを検索するための、厳密に型指定されたリソース クラスです。
+    /// </summary>
+    // このクラスは StronglyTypedResourceBuilder クラスが ResGen
+    // または Visual Studio のようなツールを使用して自動生成されました。
+    // メンバーを追加または削除するには、.ResX ファイルを編集して、/str オプションと共に
+    // ResGen を実行し直すか、または VS プロジェクトをビルドし直します。
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   このクラスで使用されているキャッシュされた ResourceManager インスタンスを返します。
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Torlafen.Framework2010.Utility.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします
+        ///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします。
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   メッセージが空なのでメッセージを取得できませんでした。 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string MessageIdEmpty {
+            get {
+                return ResourceManager.GetString("MessageIdEmpty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   メッセージファイルが存在しないためメッセージを取得できませんでした。 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string NoMessageFile {
+            get {
+                return ResourceManager.GetString("NoMessageFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   メッセージファイル記載のメッセージIDがプログラムIDが存在しません に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string NoMessageFileName {
+            get {
+                return ResourceManager.GetString("NoMessageFileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   エラーメッセージが見つからなかったためメッセージを取得できませんでした に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string NoMessageId {
+            get {
+                return ResourceManager.GetString("NoMessageId", resourceCulture);
+            }
+        }
+    }
+}
