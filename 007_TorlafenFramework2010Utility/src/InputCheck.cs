@@ -20,9 +20,9 @@ namespace Torlafen.Framework2010.Utility
         return 0;
       }
 
-      // Byte counts depend on the system ANSI code page; the width checks below assume a
-      // double-byte code page.
-      var enc = System.Text.Encoding.Default;
+      // Byte counts use Shift_JIS (code page 932), as on the Japanese Windows this was written for
+      // (Encoding.Default is UTF-8 under Mono); the width checks below rely on it.
+      var enc = System.Text.Encoding.GetEncoding(932);
       return enc.GetByteCount(value.ToCharArray());
     }
 

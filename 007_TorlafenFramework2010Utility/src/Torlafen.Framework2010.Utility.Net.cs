@@ -77,9 +77,8 @@ namespace Torlafen.Framework2010.Utility
                 {
                     object value = result.GetPropertyValue("IPAddress");
                     string[] ips = value as string[];
-                    string text = ips != null ? string.Join(",", ips) : value.ToString();
-                    addr = text.ToUpper().Replace("-", string.Empty)
-                        .Replace(":", string.Empty);
+                    // Addresses are kept as written (IPv6 colons intact), several joined by ",".
+                    addr = ips != null ? string.Join(",", ips) : value.ToString();
 
                     resultIPs.Add(addr);
                 }

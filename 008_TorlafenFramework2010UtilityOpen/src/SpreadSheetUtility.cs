@@ -127,14 +127,12 @@ namespace Torlafen.Framework2010.Utility.OpenXml
         }
 
         /// <summary>
-        /// Counts the SheetData elements of the first worksheet part, which is normally 1, not the
-        /// number of sheets in the workbook.
+        /// Counts the sheets listed in the workbook, hidden ones included.
         /// </summary>
         public int GetSheetCount()
         {
             WorkbookPart wbPart = _document.WorkbookPart;
-            WorksheetPart wsPart = wbPart.WorksheetParts.First();
-            return wsPart.Worksheet.Elements<SheetData>().Count();
+            return wbPart.Workbook.GetFirstChild<Sheets>().Elements<Sheet>().Count();
         }
 
         public int GetRowCount()
@@ -617,7 +615,8 @@ namespace Torlafen.Framework2010.Utility.OpenXml
         {
             uint sheetId = 0;
             WorksheetPart wsPart = GetWorksheetPartByName(sheetName, ref sheetId);
-            foreach (OpenXmlElement item in wsPart.DrawingsPart.WorksheetDrawing)
+            // A copy of the list, so removing an anchor does not end the loop.
+            foreach (OpenXmlElement item in wsPart.DrawingsPart.WorksheetDrawing.ToList())
             {
                 foreach (OpenXmlElement child in item.ChildElements)
                 {
@@ -982,9 +981,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                     uint oldRow = GetRowIndex(d1[1].Replace("$", ""));
                     if (oldRow >= moveRow)
                     {
-                        // Replaces "$row" text. This matches absolute rows only, and a range name
-                        // moves only when its first row is at or after moveRow.
-                        item.Text = fN.Replace("$" + oldRow, "$" + (oldRow + moveRowCnt).ToString());
+                        // Every row number in the reference shifts. A range name moves only when its
+                        // first row is at or after moveRow.
+                        item.Text = d1[0] + "!" + Regex.Replace(d1[1], @"\d+", m => (uint.Parse(m.Value) + moveRowCnt).ToString());
                     }
                 }
             }
@@ -999,9 +998,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                     DDRI.FromMarker formMakeris = drawing.GetFirstChild<DDRI.FromMarker>();
                     if (formMakeris != null)
                     {
-                        // Drawing markers hold zero-based rows, while moveRow is one-based, so an
-                        // anchor sitting in row moveRow - 1 in Excel terms also moves.
-                        if (long.Parse(formMakeris.RowId.Text) >= moveRow)
+                        // Drawing markers hold zero-based rows, while moveRow is one-based, hence
+                        // the + 1.
+                        if (long.Parse(formMakeris.RowId.Text) + 1 >= moveRow)
                         {
                             formMakeris.RowId.Text = (int.Parse(formMakeris.RowId.Text) + moveRowCnt).ToString();
                         }
@@ -1010,7 +1009,7 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                     DDRI.ToMarker toMakeris = drawing.GetFirstChild<DDRI.ToMarker>();
                     if (toMakeris != null)
                     {
-                        if (long.Parse(toMakeris.RowId.Text) >= moveRow)
+                        if (long.Parse(toMakeris.RowId.Text) + 1 >= moveRow)
                         {
                             toMakeris.RowId.Text = (int.Parse(toMakeris.RowId.Text) + moveRowCnt).ToString();
                         }
@@ -1196,23 +1195,21 @@ namespace Torlafen.Framework2010.Utility.OpenXml
         }
 
         /// <summary>
-        /// Moves every reference at or after moveRow by destRowFrom minus rowIndex. string.Replace
-        /// changes every copy of the text, so "A1" also changes inside "A10". Sheet-name text that
-        /// looks like a reference is moved as well.
+        /// Moves every reference at or after moveRow by destRowFrom minus rowIndex. Each reference
+        /// is rewritten once, in place. Sheet-name text that looks like a reference is moved as
+        /// well.
         /// </summary>
         private static string ChangeCellFormula(string cellFormula, uint rowIndex, uint destRowFrom, uint moveRow)
         {
             Regex reg = new Regex(@"[A-Za-z]+\d+");
-            var data = reg.Match(cellFormula);
-            while (data.Success)
+            return reg.Replace(cellFormula, data =>
             {
                 string ColumnName = GetColumnName(data.Value);
                 uint oldRow = GetRowIndex(data.Value);
                 if (oldRow >= moveRow)
-                    cellFormula = cellFormula.Replace(data.Value, string.Format("{0}{1}", ColumnName, (oldRow + (destRowFrom - rowIndex)).ToString()));
-                data = data.NextMatch();
-            }
-            return cellFormula;
+                    return string.Format("{0}{1}", ColumnName, (oldRow + (destRowFrom - rowIndex)).ToString());
+                return data.Value;
+            });
         }
         #region "copy table and restore format from new table"
 
@@ -1238,17 +1235,15 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                         cell.CellReference = new StringValue(cellReference.Replace(destRow.RowIndex.Value.ToString(), destRowIndex.ToString()));
                         if (cell.CellFormula != null)
                         {
-                            string cellFormula = cell.CellFormula.Text;
-                            for (uint oIndex = copyRowFrom; oIndex <= copyRowTo; oIndex++)
+                            // References to a source row point at the matching copied row. Other
+                            // references and constants stay, and each reference changes once.
+                            cell.CellFormula.Text = Regex.Replace(cell.CellFormula.Text, @"([A-Za-z]+)(\d+)", m =>
                             {
-                                uint nIndex = oIndex + (destRowFrom - copyRowFrom);
-                                // Plain digit replacement. Any number in the formula that equals a
-                                // source row changes, including constants. It also runs
-                                // repeatedly, so overlapping source and destination ranges chain
-                                // together.
-                                cellFormula = cellFormula.Replace(oIndex.ToString(), nIndex.ToString());
-                            }
-                            cell.CellFormula.Text = cellFormula;
+                                uint oIndex = uint.Parse(m.Groups[2].Value);
+                                if (oIndex < copyRowFrom || oIndex > copyRowTo)
+                                    return m.Value;
+                                return m.Groups[1].Value + (oIndex + (destRowFrom - copyRowFrom)).ToString();
+                            });
                         }
                     }
                     destRow.RowIndex = destRowIndex;
@@ -1445,21 +1440,22 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             Cell cell = cells.First();
             NumberingFormat numberingFormat = new NumberingFormat();
 
-            // Every call adds another format with this same id, so only one format code per id
-            // survives and later calls clash. Custom ids must be 164 or higher.
-            numberingFormat.NumberFormatId = UInt32Value.FromUInt32(3453);
+            // Throws when the stylesheet has no numFmts element.
+            NumberingFormats numberingFormats = _document.WorkbookPart.WorkbookStylesPart.Stylesheet.NumberingFormats;
+            // Each call takes the next free id after the existing ones. Custom ids must be 164 or
+            // higher.
+            numberingFormat.NumberFormatId = UInt32Value.FromUInt32(numberingFormats.Elements<NumberingFormat>().Select(n => n.NumberFormatId.Value).DefaultIfEmpty(163u).Max() + 1);
             numberingFormat.FormatCode = StringValue.FromString(format);
 
-            // Throws when the stylesheet has no numFmts element.
-            _document.WorkbookPart.WorkbookStylesPart.Stylesheet.NumberingFormats.Append(numberingFormat);
+            numberingFormats.Append(numberingFormat);
+            numberingFormats.Count = (uint)numberingFormats.Elements<NumberingFormat>().Count();
 
             var cellFormats = _document.WorkbookPart.WorkbookStylesPart.Stylesheet.Elements<CellFormats>().First();
-            int cellFormatIndex = 0;
+            int cellFormatIndex = -1;
             foreach (CellFormat ecf in cellFormats)
             {
+                // The counter is zero-based, like StyleIndex.
                 cellFormatIndex = cellFormatIndex + 1;
-                // The counter is one-based, while StyleIndex is zero-based, so this copies the
-                // format that comes after the cell's own.
                 if (cellFormatIndex == (uint)cell.StyleIndex)
                 {
                     Alignment align = new Alignment()
@@ -1481,9 +1477,10 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                     };
                     cf.Append(align);
                     cellFormats.Append(cf);
-                    // The count property is the element count, not the zero-based index of the
-                    // appended element. The cellXfs count attribute is also not updated.
-                    uint newIndex = (uint)(cellFormats.Count);
+                    // The count attribute is kept equal to the number of formats, and the appended
+                    // format is the last one.
+                    cellFormats.Count = (uint)cellFormats.Elements<CellFormat>().Count();
+                    uint newIndex = cellFormats.Count - 1;
                     cell.StyleIndex = newIndex;
                     break;
                 }

@@ -1,0 +1,228 @@
+using System;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Torlafen.Framework2010.Utility.OpenXml;
+using Xunit;
+using DDRI = DocumentFormat.OpenXml.Drawing.Spreadsheet;
+
+namespace Kokyosuikei.Tests
+{
+    // The utility keeps one static document, so these tests must not run alongside each other.
+    [Collection("SpreadSheet")]
+    public class SpreadSheetUtilityTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "ssu_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        private readonly SpreadSheetUtility _u = new SpreadSheetUtility();
+
+        public SpreadSheetUtilityTests() { Directory.CreateDirectory(_dir); }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void CreatedWorkbookReadsBack()
+        {
+            _u.CreateExcel(_dir, "new.xlsx", "First");
+            _u.SetCellValue(0, 0, "hello", CellValues.String);
+            _u.SetCellValue(2, 1, "42", CellValues.Number);
+            _u.CreateSheet("Second", 2);
+            _u.SetCellValue("Second", 1, 2, "x", CellValues.String);
+            _u.SetCellFormula("First", 3, 1, 1, 2, SpreadSheetUtility.FormulaType.SUM);
+            _u.Save();
+            _u.Dispose();
+
+            using (var stream = File.OpenRead(_dir + "new.xlsx"))
+            {
+                _u.OpenExcel(stream, false);
+                Assert.Equal(2, _u.GetSheetCount());
+                Assert.Equal("hello", _u.GetCellValue(0, 0));
+                Assert.Equal("42", _u.GetCellValue(2, 1));
+                Assert.Equal("42", _u.GetCellValue("First", "B", 3u));
+                Assert.Equal("x", _u.GetCellValue("Second", "C", 2u));
+                Assert.Null(_u.GetCellValue(9, 9));
+                _u.Dispose();
+            }
+            Assert.Equal("SUM(B2:B3)", Read(_dir + "new.xlsx", "First", (wb, ws) => Formula(ws, "B4")));
+        }
+
+        [Fact]
+        public void TemplateIsFilledAndReadByDefinedNames()
+        {
+            string outFile = OpenTemplate();
+            _u.SetCellValue("Title", "T", CellValues.String);
+            _u.SetCellValue("List", 1, "5", CellValues.Number);
+            _u.SetCellValue("S", "List", 2, "abc", CellValues.Number);
+            _u.SetCellValue("Nobody", "ignored", CellValues.String);
+
+            Assert.Equal("T", _u.GetCellValue("Title"));
+            Assert.Equal("5", _u.GetCellValue("List", 1));
+            Assert.Equal("abc", _u.GetCellValue("S", "List", 2));
+            Assert.Equal("2", _u.GetCellValue("S", "List"));
+            Assert.Equal("Label", _u.GetCellValue("S", "A", 1u));
+            Assert.Equal(string.Empty, _u.GetCellValue("Nobody"));
+            _u.Dispose();
+            // A Number request with non-numeric text is stored as a string.
+            Assert.Equal("Number,String", Read(outFile, "S", (wb, ws) => string.Join(",", new[] { "B3", "B4" }.Select(r =>
+                ws.Worksheet.Descendants<Cell>().First(c => c.CellReference == r).DataType.Value))));
+        }
+
+        [Fact]
+        public void MoveRowShiftsFormulasNamesAndDrawings()
+        {
+            string outFile = OpenTemplate();
+            _u.MoveRow("S", 2, 1);
+            Assert.Equal("2", _u.GetCellValue("List"));
+            Assert.Equal("six", _u.GetCellValue("Six"));
+            _u.Dispose();
+
+            Assert.Equal("B3+B4", Read(outFile, "S", (wb, ws) => Formula(ws, "C3")));
+            Assert.Equal("B5*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D5")));
+            Assert.Equal("Title=S!$B$1,List=S!$B$3,Range=S!$B$3:$B$21,Num=S!$E$3,Six=S!$B$7", Read(outFile, "S", Names));
+            Assert.Equal("Top:0-0,Two:2-2,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
+        }
+
+        [Fact]
+        public void CopyRowDuplicatesRowAndPushesLaterRowsDown()
+        {
+            string outFile = OpenTemplate();
+            _u.CopyRow("S", 4, 4, 6);
+            Assert.Equal("4", _u.GetCellValue("S", "B", 6u));
+            Assert.Equal("six", _u.GetCellValue("Six"));
+            _u.Dispose();
+
+            // A15: A14 was pushed down by the inserted row; the constant 4 is not a row.
+            Assert.Equal("B4*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D4")));
+            Assert.Equal("B6*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D6")));
+            Assert.Equal("Title=S!$B$1,List=S!$B$2,Range=S!$B$2:$B$20,Num=S!$E$2,Six=S!$B$7", Read(outFile, "S", Names));
+            Assert.Equal("Top:0-0,Two:1-1,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
+        }
+
+        [Fact]
+        public void RemoveDrawRemovesEveryShapeWithTheName()
+        {
+            string outFile = OpenTemplate();
+            _u.RemoveDraw("S", "Dup");
+            _u.Dispose();
+            Assert.Equal("Top:0-0,Two:1-1,Six:5-5", Read(outFile, "S", Anchors));
+        }
+
+        [Fact]
+        public void SetNumberFormatStylesTheNamedCellsOnly()
+        {
+            string outFile = OpenTemplate();
+            _u.SetNumberFormat("S", "Num", 0, "#,##0.00");
+            _u.SetNumberFormat("S", "Num", 1, "0.000");
+            _u.Dispose();
+
+            Func<WorkbookPart, WorksheetPart, string> styles = (wb, ws) =>
+            {
+                var ss = wb.WorkbookStylesPart.Stylesheet;
+                var xfs = ss.CellFormats.Elements<CellFormat>().ToList();
+                Assert.Equal(xfs.Count, (int)ss.CellFormats.Count.Value);
+                return string.Join(",", new[] { "B2", "E2", "E3" }.Select(r =>
+                {
+                    var xf = xfs[(int)(ws.Worksheet.Descendants<Cell>().First(c => c.CellReference == r).StyleIndex?.Value ?? 0)];
+                    var fmt = ss.NumberingFormats.Elements<NumberingFormat>().Where(n => n.NumberFormatId.Value == xf.NumberFormatId.Value);
+                    return r + ":" + string.Join("|", fmt.Select(n => n.FormatCode.Value)) + "/" + xf.Alignment.Horizontal.Value;
+                }));
+            };
+            Assert.Equal("B2:/Left,E2:#,##0.00/Right,E3:0.000/Right", Read(outFile, "S", styles));
+        }
+
+        [Fact]
+        public void SheetsAreCopiedRenamedHiddenAndDeleted()
+        {
+            string outFile = OpenTemplate();
+            _u.CopySheet("S", "S2");
+            _u.SetCellValue("S2", "B", 2u, "changed", CellValues.String);
+            _u.ChangeSheetName("S2", "Copy");
+            _u.HideSheet("Copy");
+            Assert.Equal(2, _u.GetSheetCount());
+            Assert.Equal("2", _u.GetCellValue("S", "B", 2u));
+            Assert.Equal("changed", _u.GetCellValue("Copy", "B", 2u));
+
+            _u.DeleteSheet("S");
+            Assert.Equal(1, _u.GetSheetCount());
+            Assert.Equal(string.Empty, _u.GetCellValue("Title"));
+            _u.Dispose();
+            Assert.Equal("Copy:Hidden", Read(outFile, "Copy", (wb, ws) =>
+                string.Join(",", wb.Workbook.Sheets.Elements<Sheet>().Select(s => s.Name + ":" + s.State?.Value))));
+        }
+
+        // --- helpers -------------------------------------------------------------------------
+
+        private string OpenTemplate()
+        {
+            BuildTemplate(_dir + "tpl.xlsx");
+            _u.OpenExcel(_dir, "tpl.xlsx", _dir, "out.xlsx");
+            return _dir + "out.xlsx";
+        }
+
+        private static T Read<T>(string path, string sheet, Func<WorkbookPart, WorksheetPart, T> f)
+        {
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                var wb = doc.WorkbookPart;
+                return f(wb, (WorksheetPart)wb.GetPartById(wb.Workbook.Sheets.Elements<Sheet>().First(s => s.Name == sheet).Id));
+            }
+        }
+
+        private static string Formula(WorksheetPart ws, string cellRef) =>
+            ws.Worksheet.Descendants<Cell>().First(c => c.CellReference == cellRef).CellFormula.Text;
+
+        private static string Names(WorkbookPart wb, WorksheetPart ws) =>
+            string.Join(",", wb.Workbook.DefinedNames.Elements<DefinedName>().Select(n => n.Name + "=" + n.Text));
+
+        private static string Anchors(WorkbookPart wb, WorksheetPart ws) =>
+            string.Join(",", ws.DrawingsPart.WorksheetDrawing.Elements<DDRI.TwoCellAnchor>().Select(a =>
+                a.Descendants<DDRI.NonVisualDrawingProperties>().First().Name + ":" + a.FromMarker.RowId.Text + "-" + a.ToMarker.RowId.Text));
+
+        // Sheet S: A1 shared string, B1..B6 values, C2 and D4 formulas, E2/E3 right-aligned (style 1),
+        // five defined names and five shapes (two named "Dup"); style 0 is left-aligned.
+        private static void BuildTemplate(string path)
+        {
+            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new SharedStringTable(new SharedStringItem(new Text("Label")));
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new NumberingFormats(),
+                    new Fonts(new Font()), new Fills(new Fill()), new Borders(new Border()),
+                    new CellFormats(Xf(HorizontalAlignmentValues.Left), Xf(HorizontalAlignmentValues.Right)) { Count = 2 });
+                var ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new Worksheet(new SheetData(
+                    new Row(new Cell(new CellValue("0")) { CellReference = "A1", DataType = CellValues.SharedString }, C("B1", "t")) { RowIndex = 1 },
+                    new Row(C("B2", "2"), C("C2", "5", "B2+B3"), C("E2", "1.5", null, 1)) { RowIndex = 2 },
+                    new Row(C("B3", "3"), C("E3", "2.5", null, 1)) { RowIndex = 3 },
+                    new Row(C("B4", "4"), C("D4", "16", "B4*4+A14")) { RowIndex = 4 },
+                    new Row(C("B6", "six")) { RowIndex = 6 }));
+                var dp = ws.AddNewPart<DrawingsPart>();
+                dp.WorksheetDrawing = new DDRI.WorksheetDrawing(Shape("Top", 0), Shape("Two", 1), Shape("Six", 5), Shape("Dup", 9), Shape("Dup", 10));
+                ws.Worksheet.Append(new Drawing { Id = ws.GetIdOfPart(dp) });
+                wb.Workbook = new Workbook(new Sheets(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "S" }),
+                    new DefinedNames(new[] { "Title=S!$B$1", "List=S!$B$2", "Range=S!$B$2:$B$20", "Num=S!$E$2", "Six=S!$B$6" }
+                        .Select(s => new DefinedName(s.Split('=')[1]) { Name = s.Split('=')[0] })));
+            }
+        }
+
+        private static CellFormat Xf(HorizontalAlignmentValues h) =>
+            new CellFormat(new Alignment { Horizontal = h }) { NumberFormatId = 0, FontId = 0, FillId = 0, BorderId = 0, FormatId = 0 };
+
+        private static Cell C(string r, string v, string f = null, uint s = 0)
+        {
+            var c = new Cell(new CellValue(v)) { CellReference = r, StyleIndex = s, DataType = char.IsDigit(v[0]) ? CellValues.Number : CellValues.String };
+            if (f != null) c.PrependChild(new CellFormula(f));
+            return c;
+        }
+
+        private static DDRI.TwoCellAnchor Shape(string name, int row) => new DDRI.TwoCellAnchor(
+            new DDRI.FromMarker(new DDRI.ColumnId("5"), new DDRI.ColumnOffset("0"), new DDRI.RowId(row.ToString()), new DDRI.RowOffset("0")),
+            new DDRI.ToMarker(new DDRI.ColumnId("6"), new DDRI.ColumnOffset("0"), new DDRI.RowId(row.ToString()), new DDRI.RowOffset("0")),
+            new DDRI.Shape(new DDRI.NonVisualShapeProperties(new DDRI.NonVisualDrawingProperties { Id = 1, Name = name },
+                new DDRI.NonVisualShapeDrawingProperties()), new DDRI.ShapeProperties()),
+            new DDRI.ClientData());
+    }
+}
