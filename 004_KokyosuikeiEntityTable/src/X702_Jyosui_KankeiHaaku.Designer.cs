@@ -230,8 +230,8 @@ namespace Kokyosuikei.Entity.Table {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.X702_Jyosui_KankeiHaakuRowChanged != null)) {
-                    this.X702_Jyosui_KankeiHaakuRowChanged(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
+                if ((this.rowChangingHandler != null)) {
+                    this.rowChangingHandler(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
                 }
             }
 			
@@ -240,9 +240,9 @@ namespace Kokyosuikei.Entity.Table {
 			protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e)
 			{
 				base.OnRowChanging(e);
-				if ((this.X702_Jyosui_KankeiHaakuRowChanging != null))
+				if ((this.rowChangedHandler != null))
 				{
-					this.X702_Jyosui_KankeiHaakuRowChanging(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
+					this.rowChangedHandler(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
 				}
 			}
 
@@ -250,8 +250,8 @@ namespace Kokyosuikei.Entity.Table {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.X702_Jyosui_KankeiHaakuRowDeleted != null)) {
-                    this.X702_Jyosui_KankeiHaakuRowDeleted(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
+                if ((this.rowDeletingHandler != null)) {
+                    this.rowDeletingHandler(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
                 }
             }
             
@@ -259,8 +259,8 @@ namespace Kokyosuikei.Entity.Table {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.X702_Jyosui_KankeiHaakuRowDeleting != null)) {
-                    this.X702_Jyosui_KankeiHaakuRowDeleting(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
+                if ((this.rowDeletedHandler != null)) {
+                    this.rowDeletedHandler(this, new X702_Jyosui_KankeiHaakuRowChangeEvent(((X702_Jyosui_KankeiHaakuRow)(e.Row)), e.Action));
                 }
             }
             

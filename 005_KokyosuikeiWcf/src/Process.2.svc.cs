@@ -341,7 +341,6 @@ namespace Kokyosuikei.Wcf {
         // </縦覧グラフ用>
 
         #region 見直し検討対象
-        private decimal startChosaNendo;
 
         // グラフ用
         public DataSet GetKokyoSuishinGraphData(decimal chosaNendo, string syokanka, bool isShowJinko, ref decimal sogaku
@@ -615,6 +614,155 @@ namespace Kokyosuikei.Wcf {
             decimal averageShinki = totalShinki / toshiKeihiNensu / 100000;
 
             return averageKizon + averageShinki;
+        }
+
+        /// <summary>
+        /// 公共施設の更新費用（大規模改修・建替え）を推計年度ごとに算出する。
+        /// 対象は kokyoShisetsu_chikunendobetsuDS（施設ごとの建築年度・大規模改修年度・延床面積・単価）で、
+        /// テーブル名が JYOSUI_PLANT／GESUI_PLANT の場合はプラントとして、上水道／下水道のプラント更新割合（％）を乗じる。
+        /// ・大規模改修：建築年度＋大規模改修の更新年数の年度（VALUE_Daikibo）。大規模改修年度がある施設は、
+        ///   改修年度＋更新年数の年度（建替え前のみ。VALUE_Daikibo_Plus）。調査年度時点で築（大規模改修の更新年数＋1）年
+        ///   以上（建替えの更新年数－10）年以下の未改修の施設は、積み残しとして調査年度から
+        ///   「大規模更新・修繕31～50年基準割年数」で按分する（VALUE_Daikibo31TO50）。
+        /// ・建替え：建築年度＋建替えの更新年数の年度（VALUE_Tatekae）。調査年度時点で築（建替えの更新年数＋1）年以上の
+        ///   施設は、積み残しとして調査年度から「建替積み残し年数」で按分する（VALUE_Tatekae61）。
+        /// ・建替え後の大規模改修（VALUE_Daikibo2）と建替え（VALUE_Tatekae2）。
+        /// 金額は 延床面積×単価÷表示金額の限度額（hyojiKeta）。建築年度が不明の施設は推計しない。
+        /// </summary>
+        /// <param name="chosaNendo">調査年度</param>
+        /// <param name="isUchiwakeData">true：施設・建物ごとの行、false：年度ごとの合計の行</param>
+        /// <param name="daikiboKijyunNensu">大規模改修の更新年数（0 の場合は設定値）</param>
+        /// <param name="tatekaeKijyunNensu">建替えの更新年数（0 の場合は設定値）</param>
+        /// <returns>NENDO, X_NENDO, SHISETSU_NAME, TATEMONO, VALUE_Daikibo～VALUE_Tatekae61 のデータセット</returns>
+        private DataSet GetKokyoSuikeiGraphData(decimal chosaNendo, bool isUchiwakeData, decimal daikiboKijyunNensu, decimal tatekaeKijyunNensu) {
+            if (daikiboKijyunNensu == 0) {
+                daikiboKijyunNensu = GetDaikiboKoshinNensu();
+            }
+
+            if (tatekaeKijyunNensu == 0) {
+                tatekaeKijyunNensu = GetTatekaeKoshinNensu();
+            }
+
+            // 推計期間（調査年度～終了年度）
+            isKokyoShisetsuUchiwakeData = isUchiwakeData;
+            graphNendo = chosaNendo;
+            owariNendo = chosaNendo + GetHanyo_SyoraiSuikeiNen() - 1;
+            decimal daikiboWariNensu = GetHanyo_Daikibo31to50KijyunWariNensu();
+            decimal tatekaeWariNensu = GetHanyo_TatekaeTumiNokoshiNensu();
+
+            // プラントの更新割合（施設は100％）
+            plantDaikiboWariai = 100;
+            plantTatekaeWariai = 100;
+            if (kokyoShisetsu_chikunendobetsuDS._WK_ChikunenbetsuData.TableName == "JYOSUI_PLANT") {
+                plantDaikiboWariai = GetHanyo_Jyosui_PlantDaikiboWariai();
+                plantTatekaeWariai = GetHanyo_Jyosui_PlantTatekaeWariai();
+            } else if (kokyoShisetsu_chikunendobetsuDS._WK_ChikunenbetsuData.TableName == "GESUI_PLANT") {
+                plantDaikiboWariai = GetHanyo_Gesui_PlantDaikiboWariai();
+                plantTatekaeWariai = GetHanyo_Gesui_PlantTatekaeWariai();
+            }
+
+            kokyoShisetsu_legends_daikibo31TO50 = string.Format("築{0}年以上{1}年以下の大規模改修（積み残し）", daikiboKijyunNensu + 1, tatekaeKijyunNensu - 10);
+            kokyoShisetsu_legends_tatekae61 = string.Format("築{0}年以上の建替え（積み残し）", tatekaeKijyunNensu + 1);
+
+            DataTable dt = new DataTable("KOKYO_SUIKEI");
+            dt.Columns.Add("NENDO", typeof(decimal));
+            dt.Columns.Add("X_NENDO", typeof(string));
+            dt.Columns.Add("SHISETSU_NAME", typeof(string));
+            dt.Columns.Add("TATEMONO", typeof(string));
+            foreach (string column in new string[] { "VALUE_Daikibo", "VALUE_Daikibo_Plus", "VALUE_Daikibo2", "VALUE_Daikibo31TO50", "VALUE_Tatekae", "VALUE_Tatekae2", "VALUE_Tatekae61" }) {
+                dt.Columns.Add(column, typeof(decimal));
+            }
+
+            // 合計の場合は推計期間の全年度の行を用意する
+            if (!isUchiwakeData) {
+                for (decimal nendo = chosaNendo; nendo <= owariNendo; nendo++) {
+                    DataRow row = dt.NewRow();
+                    row["NENDO"] = nendo;
+                    row["X_NENDO"] = ToNendoForGraph(nendo);
+                    dt.Rows.Add(row);
+                }
+            }
+
+            foreach (WK_ChikunenbetsuData.WK_ChikunenbetsuDataRow shisetsu in kokyoShisetsu_chikunendobetsuDS._WK_ChikunenbetsuData) {
+                if (shisetsu["KENCHIKU_NENDO"] == DBNull.Value) {
+                    continue;
+                }
+
+                decimal kenchikuNendo = NullToNumber(shisetsu["KENCHIKU_NENDO"]);
+                decimal chikuNensu = chosaNendo - kenchikuNendo;
+                decimal tatekaeNendo = kenchikuNendo + tatekaeKijyunNensu;
+                decimal daikiboGaku = NullToNumber(shisetsu["MENSEKI"]) * NullToNumber(shisetsu["DAIKIBO_TANKA"]) * plantDaikiboWariai / 100 / hyojiKeta;
+                decimal tatekaeGaku = NullToNumber(shisetsu["MENSEKI"]) * NullToNumber(shisetsu["TATEKAE_TANKA"]) * plantTatekaeWariai / 100 / hyojiKeta;
+
+                if (chikuNensu > tatekaeKijyunNensu) {
+                    // 建替えの積み残し
+                    for (decimal nendo = chosaNendo; nendo < chosaNendo + tatekaeWariNensu; nendo++) {
+                        AddKokyoSuikeiValue(dt, nendo, shisetsu, "VALUE_Tatekae61", tatekaeGaku / tatekaeWariNensu);
+                    }
+                    continue;
+                }
+
+                AddKokyoSuikeiValue(dt, tatekaeNendo, shisetsu, "VALUE_Tatekae", tatekaeGaku);
+                AddKokyoSuikeiValue(dt, tatekaeNendo + daikiboKijyunNensu, shisetsu, "VALUE_Daikibo2", daikiboGaku);
+                AddKokyoSuikeiValue(dt, tatekaeNendo + tatekaeKijyunNensu, shisetsu, "VALUE_Tatekae2", tatekaeGaku);
+
+                if (shisetsu["DAIKIBO_NENDO"] != DBNull.Value) {
+                    // 大規模改修済みの施設は、改修年度から更新年数後（建替え前に限る）
+                    decimal plusNendo = NullToNumber(shisetsu["DAIKIBO_NENDO"]) + daikiboKijyunNensu;
+                    if (plusNendo < tatekaeNendo) {
+                        AddKokyoSuikeiValue(dt, plusNendo, shisetsu, "VALUE_Daikibo_Plus", daikiboGaku);
+                    }
+                } else if (chikuNensu <= daikiboKijyunNensu) {
+                    AddKokyoSuikeiValue(dt, kenchikuNendo + daikiboKijyunNensu, shisetsu, "VALUE_Daikibo", daikiboGaku);
+                } else if (chikuNensu <= tatekaeKijyunNensu - 10) {
+                    // 大規模改修の積み残し（建替えまで10年を切った施設は大規模改修を行わない）
+                    for (decimal nendo = chosaNendo; nendo < chosaNendo + daikiboWariNensu; nendo++) {
+                        AddKokyoSuikeiValue(dt, nendo, shisetsu, "VALUE_Daikibo31TO50", daikiboGaku / daikiboWariNensu);
+                    }
+                }
+            }
+
+            // 建替え後の大規模改修・建替えが推計期間内にあるか
+            isKokyoShisetsuDaikibo2 = false;
+            isKokyoShisetsuTatekae2 = false;
+            foreach (DataRow row in dt.Rows) {
+                isKokyoShisetsuDaikibo2 |= NullToNumber(row["VALUE_Daikibo2"]) != 0;
+                isKokyoShisetsuTatekae2 |= NullToNumber(row["VALUE_Tatekae2"]) != 0;
+            }
+
+            DataSet ds = new DataSet();
+            ds.Tables.Add(dt);
+
+            return ds;
+        }
+
+        /// <summary>
+        /// 推計期間内の年度の金額を加算する（内訳の場合は施設・建物ごとの行に加算する）
+        /// </summary>
+        private void AddKokyoSuikeiValue(DataTable dt, decimal nendo, DataRow shisetsu, string columnName, decimal value) {
+            if (nendo < graphNendo || nendo > owariNendo || value == 0) {
+                return;
+            }
+
+            DataRow target = null;
+            foreach (DataRow row in dt.Rows) {
+                if ((decimal)row["NENDO"] == nendo
+                    && (!isKokyoShisetsuUchiwakeData || (NullToString(row["SHISETSU_NAME"]) == NullToString(shisetsu["SHISETSU_NAME"]) && NullToString(row["TATEMONO"]) == NullToString(shisetsu["TATEMONO"])))) {
+                    target = row;
+                    break;
+                }
+            }
+
+            if (target == null) {
+                target = dt.NewRow();
+                target["NENDO"] = nendo;
+                target["X_NENDO"] = ToNendoForGraph(nendo);
+                target["SHISETSU_NAME"] = shisetsu["SHISETSU_NAME"];
+                target["TATEMONO"] = shisetsu["TATEMONO"];
+                dt.Rows.Add(target);
+            }
+
+            target[columnName] = NullToNumber(target[columnName]) + value;
         }
         #endregion
 

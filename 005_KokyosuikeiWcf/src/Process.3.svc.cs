@@ -4,15 +4,12 @@ using System.Data;
 using System.ServiceModel;
 using System.Reflection;
 using Torlafen.Framework2010;
-using Torlafen.Framework2010.Wcf;
 using Torlafen.Framework2010.WcfBase;
-using Torlafen.Framework2010.EntityBase;
 using Kokyosuikei.Entity;
 using Kokyosuikei.Entity.Master;
 using Kokyosuikei.Entity.Graph;
 using Kokyosuikei.Entity.Table;
 using Kokyosuikei.Entity.Work;
-using UtilityClass = Torlafen.Framework2010.WcfBase.UtilityClass;
 
 using System.Data.SqlClient;
 

@@ -13,30 +13,6 @@ namespace Kokyosuikei.Wcf
     {
 
         /// <summary>
-        /// 接続文字列
-        /// </summary>
-        public static string connectionString = string.Empty;
-
-        /// <summary>
-        /// データベースファイル名
-        /// </summary>
-        public static string DBFile = string.Empty;
-        /// <summary>
-        /// 事業者ＩＤ
-        /// </summary>
-        public static string jigyosyaID;
-
-        /// <summary>
-        /// 管理種別コード
-        /// </summary>
-        public static string kanriSyubetsuID;
-
-        /// <summary>
-        /// 調査年度
-        /// </summary>
-        public static decimal chosaNendo;
-
-        /// <summary>
         /// 下水道/管路/水道管渠更新費積上げ算出ロジック2  
         /// 現在年度～（法定耐用年数法定割増-1）年度累計金額
         /// </summary>
@@ -726,6 +702,83 @@ namespace Kokyosuikei.Wcf
                 // ログ出力
                 LogOutput(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
                 throw;
+            }
+        }
+
+        /// <summary>
+        /// 年齢区分（5歳刻み20区分）の名称を取得する
+        /// </summary>
+        /// <returns>年齢区分名称（NENREI_KBN：区分コード、NENREI_NAME：名称）</returns>
+        private DataSet GetJinko20SuiiName()
+        {
+            DataTable dt = new DataTable("JINKO_20SUII_NAME");
+            dt.Columns.Add("NENREI_KBN", typeof(string));
+            dt.Columns.Add("NENREI_NAME", typeof(string));
+
+            for (int i = 0; i < 20; i++)
+            {
+                // 最後の区分（95歳～）は上限なし
+                dt.Rows.Add(i.ToString("00"), i < 19 ? string.Format("{0}～{1}歳", i * 5, i * 5 + 4) : string.Format("{0}歳～", i * 5));
+            }
+
+            DataSet ds = new DataSet();
+            ds.Tables.Add(dt);
+
+            return ds;
+        }
+
+        /// <summary>
+        /// 人口の将来見通しグラフ用テーブルを作成する
+        /// </summary>
+        private DataTable CreateJinkoSyoraiTable()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("NENREI", typeof(decimal));
+            dt.Columns.Add("X_NENREI", typeof(string));
+            foreach (string name in new string[] { "VALUE_KAKO", "VALUE_GENZAI", "VALUE_GENZAI_2", "VALUE_MIRAI",
+                "VALUE_KAKO_BIGMARK", "VALUE_GENZAI_BIGMARK", "VALUE_GENZAI_2_BIGMARK", "VALUE_MIRAI_BIGMARK",
+                "VALUE_MARK_KAKO", "VALUE_MARK_GENZAI", "VALUE_MARK_GENZAI_2", "VALUE_MARK_MIRAI",
+                "VALUE_MIN_KAKO_GENZAI", "VALUE_MIN_GENZAI_MIRAI", "TOOLTIP_KAKO", "TOOLTIP_GENZAI", "TOOLTIP_MIRAI" })
+            {
+                dt.Columns.Add(name, typeof(decimal));
+            }
+
+            return dt;
+        }
+
+        /// <summary>
+        /// 年齢区分の行の後に、次の年齢区分までの各年齢の行（人口を直線で補間した値、マークなし）を追加する
+        /// </summary>
+        /// <param name="data">年齢区分別人口</param>
+        /// <param name="dt">グラフ用テーブル</param>
+        /// <param name="index">年齢区分の番号</param>
+        /// <param name="jinkoRow">年齢区分の人口の行</param>
+        /// <param name="nenreiNameDS">年齢区分名称</param>
+        /// <param name="kankaku">年齢区分の間隔（歳）</param>
+        private void SetJinkoSyoraiData(T401_JINKO_20SUII data, DataTable dt, int index, DataRow jinkoRow, DataSet nenreiNameDS, int kankaku)
+        {
+            // 次の年齢区分が無い（最後の区分）場合は補間しない
+            DataRow[] nextRows = data._T401_JINKO_20SUII.Select(string.Format("NENREI_KBN = '{0}'", (index + 1).ToString("D2")));
+            if (nextRows.Length == 0 || nenreiNameDS.Tables[0].Select(string.Format("NENREI_KBN = '{0}'", (index + 1).ToString("D2"))).Length == 0)
+            {
+                return;
+            }
+
+            string[,] columns = new string[,] {
+                { "VALUE_KAKO", "JINKO_KAKO" }, { "VALUE_GENZAI", "JINKO_GENZAI" }, { "VALUE_GENZAI_2", "JINKO_GENZAI" },
+                { "VALUE_MIRAI", "JINKO_MIRAI" }, { "VALUE_MIN_KAKO_GENZAI", "MIN_KAKO_GENZAI" }, { "VALUE_MIN_GENZAI_MIRAI", "MIN_GENZAI_MIRAI" } };
+
+            for (int age = 1; age < kankaku; age++)
+            {
+                DataRow row = dt.NewRow();
+                row["NENREI"] = index * kankaku + age;
+                for (int i = 0; i < columns.GetLength(0); i++)
+                {
+                    decimal from = NullToNumber(jinkoRow[columns[i, 1]]);
+                    decimal to = NullToNumber(nextRows[0][columns[i, 1]]);
+                    row[columns[i, 0]] = from + (to - from) * age / kankaku;
+                }
+                dt.Rows.Add(row);
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using log4net;
 using System.Data.SqlClient;
-using Torlafen.Framework2010.All.Utility;
 using Torlafen.Framework2010.WcfBase;
 using Kokyosuikei.Entity.Table;
 using System.Diagnostics;

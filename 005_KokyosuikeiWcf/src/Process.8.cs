@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using Torlafen.Framework2010.WcfBase;
@@ -15,7 +16,7 @@ namespace Kokyosuikei.Wcf
     /// <summary>
     /// 完了処理・取込処理を行うサービスクラスです。
     /// </summary>
-    public class Process : WcfBase, IProcess
+    public partial class Process : WcfBase, IProcess
     {
         #region 共通変数
 
@@ -619,6 +620,116 @@ namespace Kokyosuikei.Wcf
                 }
             }
         }
+        #endregion
+
+        #region 共通処理
+
+        /// <summary>
+        /// 例外をログに出力する
+        /// </summary>
+        /// <param name="methodName">メソッド名</param>
+        /// <param name="ex">例外</param>
+        public void LogOutput(string methodName, Exception ex)
+        {
+            _log4net.Error(methodName, ex);
+        }
+
+        /// <summary>
+        /// データベースの例外かを判定する
+        /// </summary>
+        /// <param name="ex">例外</param>
+        /// <returns>データベースの例外の場合 true</returns>
+        private bool IsSqlException(Exception ex)
+        {
+            return ex is DbException;
+        }
+
+        /// <summary>
+        /// NULL（DBNull）を 0 として数値に変換する
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <returns>数値</returns>
+        private decimal NullToNumber(object value)
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return 0;
+            }
+            return Convert.ToDecimal(value);
+        }
+
+        /// <summary>
+        /// NULL（DBNull）を空文字として文字列に変換する
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <returns>文字列</returns>
+        private string NullToString(object value)
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return string.Empty;
+            }
+            return value.ToString();
+        }
+
+        /// <summary>
+        /// 登録・更新項目（登録日時・登録者ID・更新日時・更新者ID）を設定する
+        /// </summary>
+        /// <param name="ds">更新対象データセット</param>
+        /// <param name="kosinID">更新者ID</param>
+        private void SetUpdItems(DataSet ds, string kosinID)
+        {
+            DateTime sysDate = System.DateTime.Now;
+
+            foreach (DataTable dt in ds.Tables)
+            {
+                foreach (DataRow dr in dt.Rows)
+                {
+                    // 新規行は登録・更新の両方、変更行は更新のみ設定する
+                    if (dr.RowState == DataRowState.Added)
+                    {
+                        dr["TOROKU_DAY"] = sysDate;
+                        dr["TOROKU_ID"] = kosinID;
+                        dr["KOSIN_DAY"] = sysDate;
+                        dr["KOSIN_ID"] = kosinID;
+                    }
+                    else if (dr.RowState == DataRowState.Modified)
+                    {
+                        dr["KOSIN_DAY"] = sysDate;
+                        dr["KOSIN_ID"] = kosinID;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// グラフ表示用の年度文字列（和暦）を取得する。9999 は年度不明とする
+        /// </summary>
+        /// <param name="nendo">年度</param>
+        /// <returns>年度文字列（例：平成25年、令和元年）</returns>
+        private string ToNendoForGraph(decimal nendo)
+        {
+            if (nendo == 9999)
+            {
+                return "不明";
+            }
+
+            // 年号テーブルは初回のみ読み込み、和暦変換に登録する
+            if (nengoTable == null)
+            {
+                M92_NENGO nengoDS = new M92_NENGO(GetEntity(connectionString, DBFile));
+                nengoDS.Fill();
+                foreach (M92_NENGO.M92_NENGORow row in nengoDS._M92_NENGO)
+                {
+                    Wareki.AddWareki((string)row["NENGO"], (string)row["KAISHI_DAY"]);
+                }
+                nengoTable = nengoDS;
+            }
+
+            // 年度の年号は、その年の末日の年号とする（例：2019年度は令和元年）
+            return Wareki.ToWareki(decimal.ToInt32(nendo).ToString("0000") + "1231", string.Empty);
+        }
+
         #endregion
 
         #endregion

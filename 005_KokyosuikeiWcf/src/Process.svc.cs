@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Data;
 using System.Data.OleDb;
 using log4net;
-using Torlafen.Framework2010.Data;
 using Torlafen.Framework2010.Utility;
 using Torlafen.Framework2010.WcfBase;
 using Kokyosuikei.Entity.Table;

@@ -1209,6 +1209,190 @@ namespace Kokyosuikei.Wcf
         }
         #endregion
 
+        #region 更新年数
+        /// <summary>
+        /// 公共施設の大規模改修の更新年数（大規模更新・修繕間隔）を取得する
+        /// </summary>
+        private decimal GetDaikiboKoshinNensu()
+        {
+            return GetHanyo_DaikiboKankaku();
+        }
+
+        /// <summary>
+        /// 公共施設の建替えの更新年数（建替間隔）を取得し、建替基準年数・建替間隔From/Toに保持する
+        /// </summary>
+        private decimal GetTatekaeKoshinNensu()
+        {
+            tatekaeKijyunNensu = GetHanyo_TatekaeKankaku();
+            GetHanyo_TatekaeKankaku(ref tatekaeKankakuFrom, ref tatekaeKankakuTo);
+
+            return tatekaeKijyunNensu;
+        }
+
+        /// <summary>
+        /// 上水道管路の更新年数（平均単価コード「301」の年数）を取得する。未登録の場合は 0
+        /// </summary>
+        private decimal GetJyosuidoKoshinNensu()
+        {
+            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "301");
+
+            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
+            {
+                return 0;
+            }
+
+            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+        }
+
+        /// <summary>
+        /// 下水道管路（管種別）の更新年数（平均単価コード「402」の年数）を取得する。未登録の場合は 0
+        /// </summary>
+        private decimal GetGesuidoKansyuKoshinNensu()
+        {
+            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "402");
+
+            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
+            {
+                return 0;
+            }
+
+            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+        }
+
+        /// <summary>
+        /// 下水道管路（管径別）の更新年数（平均単価コード「403」の年数）を取得する。未登録の場合は 0
+        /// </summary>
+        private decimal GetGesuidoKankeiKoshinNensu()
+        {
+            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "403");
+
+            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
+            {
+                return 0;
+            }
+
+            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+        }
+
+        /// <summary>
+        /// 橋梁の更新年数（平均単価コード「201」の年数）を取得する。未登録の場合は 0
+        /// </summary>
+        private decimal GetBridgeKoshinNensu()
+        {
+            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "201");
+
+            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
+            {
+                return 0;
+            }
+
+            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+        }
+        #endregion
+
+        #region 平均単価
+        /// <summary>
+        /// 平均単価（調査年度・平均単価コード分）を取得する
+        /// </summary>
+        /// <param name="chosaNendo">調査年度</param>
+        /// <param name="heikinTankaCode">平均単価コード</param>
+        private M04_HEIKIN_TANKA GetHeikinTankaData(decimal chosaNendo, string heikinTankaCode)
+        {
+            try
+            {
+                M04_HEIKIN_TANKA ds = new M04_HEIKIN_TANKA(GetEntity(connectionString, DBFile));
+                ds.Fill(jigyosyaID, chosaNendo, heikinTankaCode);
+
+                return ds;
+            }
+            catch (Exception e)
+            {
+                LogOutput(MethodBase.GetCurrentMethod().Name, e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 上水道 管径別平均単価（調査年度分）を取得する
+        /// </summary>
+        /// <param name="chosaNendo">調査年度</param>
+        private M05_HEIKIN_TANKA_JYOSUI GetHeikinTankaJyosuiData(decimal chosaNendo)
+        {
+            try
+            {
+                M05_HEIKIN_TANKA_JYOSUI ds = new M05_HEIKIN_TANKA_JYOSUI(GetEntity(connectionString, DBFile));
+                ds.Fill(jigyosyaID, chosaNendo);
+
+                return ds;
+            }
+            catch (Exception e)
+            {
+                LogOutput(MethodBase.GetCurrentMethod().Name, e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 下水道 管種別平均単価（調査年度分）を取得する
+        /// </summary>
+        /// <param name="chosaNendo">調査年度</param>
+        private M06_HEIKIN_TANKA_GESUI_KANSYU GetHeikinTankaGesuiKansyuData(decimal chosaNendo)
+        {
+            try
+            {
+                M06_HEIKIN_TANKA_GESUI_KANSYU ds = new M06_HEIKIN_TANKA_GESUI_KANSYU(GetEntity(connectionString, DBFile));
+                ds.Fill(jigyosyaID, chosaNendo);
+
+                return ds;
+            }
+            catch (Exception e)
+            {
+                LogOutput(MethodBase.GetCurrentMethod().Name, e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 下水道 管径別平均単価（調査年度分）を取得する
+        /// </summary>
+        /// <param name="chosaNendo">調査年度</param>
+        private M07_HEIKIN_TANKA_GESUI_KANKEI GetHeikinTankaGesuiKankeiData(decimal chosaNendo)
+        {
+            try
+            {
+                M07_HEIKIN_TANKA_GESUI_KANKEI ds = new M07_HEIKIN_TANKA_GESUI_KANKEI(GetEntity(connectionString, DBFile));
+                ds.Fill(jigyosyaID, chosaNendo);
+
+                return ds;
+            }
+            catch (Exception e)
+            {
+                LogOutput(MethodBase.GetCurrentMethod().Name, e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 橋梁 構造別平均単価（調査年度分）を取得する
+        /// </summary>
+        /// <param name="chosaNendo">調査年度</param>
+        private M08_HEIKIN_TANKA_BRIDGE GetHeikinTankaBridgeData(decimal chosaNendo)
+        {
+            try
+            {
+                M08_HEIKIN_TANKA_BRIDGE ds = new M08_HEIKIN_TANKA_BRIDGE(GetEntity(connectionString, DBFile));
+                ds.Fill(jigyosyaID, chosaNendo);
+
+                return ds;
+            }
+            catch (Exception e)
+            {
+                LogOutput(MethodBase.GetCurrentMethod().Name, e);
+                throw;
+            }
+        }
+        #endregion
+
         #endregion
 
         #endregion

@@ -1,0 +1,164 @@
+namespace Kokyosuikei.Entity.Graph {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///G601_BridgeNendoHonsu（橋梁 年度別本数グラフ）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class G601_BridgeNendoHonsu : global::System.Data.DataSet {
+
+        public G601_BridgeNendoHonsu() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public G601_BridgeNendoHonsuDataTable _G601_BridgeNendoHonsu {
+            get { return (G601_BridgeNendoHonsuDataTable)base.Tables["G601_BridgeNendoHonsu"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "G601_BridgeNendoHonsu";
+            base.Tables.Add(new G601_BridgeNendoHonsuDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class G601_BridgeNendoHonsuDataTable : global::System.Data.TypedTableBase<G601_BridgeNendoHonsuRow> {
+
+            public G601_BridgeNendoHonsuDataTable() {
+                this.TableName = "G601_BridgeNendoHonsu";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public G601_BridgeNendoHonsuRow this[int index] {
+                get { return (G601_BridgeNendoHonsuRow)this.Rows[index]; }
+            }
+
+            public G601_BridgeNendoHonsuRow NewG601_BridgeNendoHonsuRow() {
+                return (G601_BridgeNendoHonsuRow)this.NewRow();
+            }
+
+            public void AddG601_BridgeNendoHonsuRow(G601_BridgeNendoHonsuRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_PC", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_RC", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_KOU", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_SONOTA", typeof(decimal), null, MappingType.Element));
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new G601_BridgeNendoHonsuRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(G601_BridgeNendoHonsuRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class G601_BridgeNendoHonsuRow : global::System.Data.DataRow {
+
+            internal G601_BridgeNendoHonsuRow(DataRowBuilder rb) : base(rb) {
+            }
+
+            public decimal CHOSA_NENDO {
+                get { return (decimal)this["CHOSA_NENDO"]; }
+                set { this["CHOSA_NENDO"] = value; }
+            }
+
+            public string X_NENDO {
+                get { return (string)this["X_NENDO"]; }
+                set { this["X_NENDO"] = value; }
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public G601_BridgeNendoHonsu(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>橋梁の年度別本数グラフのデータ（年度ごとの構造別（PC・RC・鋼・その他）の本数）を取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT CHOSA_NENDO, NENDO ");
+            sql.Append(", HONSU_PC, HONSU_RC, HONSU_KOU, HONSU_SONOTA ");
+            sql.Append("FROM T602_Bridge_NendoHaaku ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY NENDO");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_G601_BridgeNendoHonsu, sql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,191 @@
+namespace Kokyosuikei.Entity.Master {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///M03_TANKA（公共施設単価）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class M03_TANKA : global::System.Data.DataSet {
+
+        public M03_TANKA() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public M03_TANKADataTable _M03_TANKA {
+            get { return (M03_TANKADataTable)base.Tables["M03_TANKA"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "M03_TANKA";
+            base.Tables.Add(new M03_TANKADataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class M03_TANKADataTable : global::System.Data.TypedTableBase<M03_TANKARow> {
+
+            public M03_TANKADataTable() {
+                this.TableName = "M03_TANKA";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public M03_TANKARow this[int index] {
+                get { return (M03_TANKARow)this.Rows[index]; }
+            }
+
+            public M03_TANKARow NewM03_TANKARow() {
+                return (M03_TANKARow)this.NewRow();
+            }
+
+            public void AddM03_TANKARow(M03_TANKARow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("DAIBUNRUI_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TATEKAE_TANKA", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("DAIKIBO_TANKA", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["CHOSA_NENDO"], base.Columns["DAIBUNRUI_CD"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["DAIBUNRUI_CD"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new M03_TANKARow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(M03_TANKARow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class M03_TANKARow : global::System.Data.DataRow {
+
+            internal M03_TANKARow(DataRowBuilder rb) : base(rb) {
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public M03_TANKA(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>事業者・調査年度のデータを削除する。</summary>
+        public int Delete(string jigyosyaID, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("DELETE FROM M03_TANKA ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            return _entity.SqlDelete(sql.ToString(), parameters);
+        }
+
+        /// <summary>複写元調査年度（9999：単価の雛形）の行を、複写先の調査年度へ複写する。</summary>
+        public int Insert(string jigyosyaID, decimal fromChosaNendo, decimal toChosaNendo, string kosinID, DateTime sysDate) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("INSERT INTO M03_TANKA ( JIGYOSYA_ID, CHOSA_NENDO ");
+            sql.Append(", DAIBUNRUI_CD ");
+            sql.Append(", TATEKAE_TANKA ");
+            sql.Append(", DAIKIBO_TANKA ");
+            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
+            sql.Append("SELECT JIGYOSYA_ID, @TO_CHOSA_NENDO ");
+            sql.Append(", DAIBUNRUI_CD ");
+            sql.Append(", TATEKAE_TANKA ");
+            sql.Append(", DAIKIBO_TANKA ");
+            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.Append("FROM M03_TANKA ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 複写元調査年度
+            parameters.Add(CreateParameter("@FROM_CHOSA_NENDO", fromChosaNendo));
+            // 複写先調査年度
+            parameters.Add(CreateParameter("@TO_CHOSA_NENDO", toChosaNendo));
+            // 更新者ID
+            parameters.Add(CreateParameter("@KOSIN_ID", kosinID));
+            // 登録・更新日時
+            parameters.Add(CreateParameter("@SYSDATE", sysDate));
+            #endregion パラメータ
+
+            return _entity.SqlInsert(sql.ToString(), parameters);
+        }
+    }
+}

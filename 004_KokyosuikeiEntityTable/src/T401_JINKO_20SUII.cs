@@ -1,0 +1,263 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///T401_JINKO_20SUII（年齢区分別人口推移）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class T401_JINKO_20SUII : global::System.Data.DataSet {
+
+        public T401_JINKO_20SUII() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public T401_JINKO_20SUIIDataTable _T401_JINKO_20SUII {
+            get { return (T401_JINKO_20SUIIDataTable)base.Tables["T401_JINKO_20SUII"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "T401_JINKO_20SUII";
+            base.Tables.Add(new T401_JINKO_20SUIIDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class T401_JINKO_20SUIIDataTable : global::System.Data.TypedTableBase<T401_JINKO_20SUIIRow> {
+
+            public T401_JINKO_20SUIIDataTable() {
+                this.TableName = "T401_JINKO_20SUII";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public T401_JINKO_20SUIIRow this[int index] {
+                get { return (T401_JINKO_20SUIIRow)this.Rows[index]; }
+            }
+
+            public T401_JINKO_20SUIIRow NewT401_JINKO_20SUIIRow() {
+                return (T401_JINKO_20SUIIRow)this.NewRow();
+            }
+
+            public void AddT401_JINKO_20SUIIRow(T401_JINKO_20SUIIRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENREI_KBN", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_KAKO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_GENZAI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_MIRAI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENREI_KBN"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["NENREI_KBN"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new T401_JINKO_20SUIIRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(T401_JINKO_20SUIIRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class T401_JINKO_20SUIIRow : global::System.Data.DataRow {
+
+            internal T401_JINKO_20SUIIRow(DataRowBuilder rb) : base(rb) {
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public T401_JINKO_20SUII(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>全件を取得する。</summary>
+        public int Fill() {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T401_JINKO_20SUII ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENREI_KBN");
+            #endregion SQL
+
+            this.Clear();
+            return _entity.Select(_T401_JINKO_20SUII, sql.ToString(), null);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T401_JINKO_20SUII ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENREI_KBN");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_T401_JINKO_20SUII, sql.ToString(), parameters);
+        }
+
+        /// <summary>複写元の管理種別・調査年度の行を、複写先の管理種別・調査年度へ複写する。</summary>
+        public int Insert(string jigyosyaID, string fromKanriSyubetsuCD, decimal fromChosaNendo, string toKanriSyubetsuCD, decimal toChosaNendo, string kosinID, DateTime sysDate) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("INSERT INTO T401_JINKO_20SUII ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
+            sql.Append(", NENREI_KBN ");
+            sql.Append(", JINKO_KAKO ");
+            sql.Append(", JINKO_GENZAI ");
+            sql.Append(", JINKO_MIRAI ");
+            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
+            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
+            sql.Append(", NENREI_KBN ");
+            sql.Append(", JINKO_KAKO ");
+            sql.Append(", JINKO_GENZAI ");
+            sql.Append(", JINKO_MIRAI ");
+            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.Append("FROM T401_JINKO_20SUII ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 複写元管理種別コード
+            parameters.Add(CreateParameter("@FROM_KANRI_SYUBETSU_CD", fromKanriSyubetsuCD));
+            // 複写元調査年度
+            parameters.Add(CreateParameter("@FROM_CHOSA_NENDO", fromChosaNendo));
+            // 複写先管理種別コード
+            parameters.Add(CreateParameter("@TO_KANRI_SYUBETSU_CD", toKanriSyubetsuCD));
+            // 複写先調査年度
+            parameters.Add(CreateParameter("@TO_CHOSA_NENDO", toChosaNendo));
+            // 更新者ID
+            parameters.Add(CreateParameter("@KOSIN_ID", kosinID));
+            // 登録・更新日時
+            parameters.Add(CreateParameter("@SYSDATE", sysDate));
+            #endregion パラメータ
+
+            return _entity.SqlInsert(sql.ToString(), parameters);
+        }
+
+        /// <summary>
+        /// グラフ用に年齢区分ごとの人口（過去・現在・将来）と、過去と現在・現在と将来の小さい方を取得する。
+        /// 年齢区分名称（NENREI_KBN, NENREI_NAME）が渡された場合は、その年齢区分のみを取得する。
+        /// </summary>
+        public int FillForGraph(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo, DataSet nenreiNameDS) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT T401_JINKO_20SUII.* ");
+            sql.Append(", CASE WHEN JINKO_KAKO < JINKO_GENZAI THEN JINKO_KAKO ELSE JINKO_GENZAI END AS MIN_KAKO_GENZAI ");
+            sql.Append(", CASE WHEN JINKO_GENZAI < JINKO_MIRAI THEN JINKO_GENZAI ELSE JINKO_MIRAI END AS MIN_GENZAI_MIRAI ");
+            sql.Append("FROM T401_JINKO_20SUII ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            // 年齢区分
+            if (nenreiNameDS != null) {
+                List<string> names = new List<string>();
+                foreach (DataRow row in nenreiNameDS.Tables[0].Rows) {
+                    names.Add("@NENREI_KBN" + names.Count);
+                    parameters.Add(CreateParameter(names[names.Count - 1], row["NENREI_KBN"]));
+                }
+                sql.AppendFormat("AND   NENREI_KBN IN ({0}) ", names.Count == 0 ? "NULL" : string.Join(", ", names));
+            }
+            #endregion パラメータ
+
+            sql.Append("ORDER BY NENREI_KBN");
+
+            this.Clear();
+            return _entity.Select(_T401_JINKO_20SUII, sql.ToString(), parameters);
+        }
+    }
+}

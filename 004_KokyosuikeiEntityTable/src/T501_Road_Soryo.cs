@@ -1,0 +1,231 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///T501_Road_Soryo（道路総量）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class T501_Road_Soryo : global::System.Data.DataSet {
+
+        public T501_Road_Soryo() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public T501_Road_SoryoDataTable _T501_Road_Soryo {
+            get { return (T501_Road_SoryoDataTable)base.Tables["T501_Road_Soryo"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "T501_Road_Soryo";
+            base.Tables.Add(new T501_Road_SoryoDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class T501_Road_SoryoDataTable : global::System.Data.TypedTableBase<T501_Road_SoryoRow> {
+
+            public T501_Road_SoryoDataTable() {
+                this.TableName = "T501_Road_Soryo";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public T501_Road_SoryoRow this[int index] {
+                get { return (T501_Road_SoryoRow)this.Rows[index]; }
+            }
+
+            public T501_Road_SoryoRow NewT501_Road_SoryoRow() {
+                return (T501_Road_SoryoRow)this.NewRow();
+            }
+
+            public void AddT501_Road_SoryoRow(T501_Road_SoryoRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("IPAN_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JITENHOKOSYA_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOKUDO_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHIHO_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KENDO_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("SHIDO1_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("SHIDO2_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("SONOTA_MENSEKI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new T501_Road_SoryoRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(T501_Road_SoryoRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class T501_Road_SoryoRow : global::System.Data.DataRow {
+
+            internal T501_Road_SoryoRow(DataRowBuilder rb) : base(rb) {
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public T501_Road_Soryo(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>全件を取得する。</summary>
+        public int Fill() {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T501_Road_Soryo ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            #endregion SQL
+
+            this.Clear();
+            return _entity.Select(_T501_Road_Soryo, sql.ToString(), null);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T501_Road_Soryo ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_T501_Road_Soryo, sql.ToString(), parameters);
+        }
+
+        /// <summary>複写元の管理種別・調査年度の行を、複写先の管理種別・調査年度へ複写する。</summary>
+        public int Insert(string jigyosyaID, string fromKanriSyubetsuCD, decimal fromChosaNendo, string toKanriSyubetsuCD, decimal toChosaNendo, string kosinID, DateTime sysDate) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("INSERT INTO T501_Road_Soryo ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
+            sql.Append(", IPAN_MENSEKI ");
+            sql.Append(", JITENHOKOSYA_MENSEKI ");
+            sql.Append(", KOKUDO_MENSEKI ");
+            sql.Append(", CHIHO_MENSEKI ");
+            sql.Append(", KENDO_MENSEKI ");
+            sql.Append(", SHIDO1_MENSEKI ");
+            sql.Append(", SHIDO2_MENSEKI ");
+            sql.Append(", SONOTA_MENSEKI ");
+            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
+            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
+            sql.Append(", IPAN_MENSEKI ");
+            sql.Append(", JITENHOKOSYA_MENSEKI ");
+            sql.Append(", KOKUDO_MENSEKI ");
+            sql.Append(", CHIHO_MENSEKI ");
+            sql.Append(", KENDO_MENSEKI ");
+            sql.Append(", SHIDO1_MENSEKI ");
+            sql.Append(", SHIDO2_MENSEKI ");
+            sql.Append(", SONOTA_MENSEKI ");
+            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.Append("FROM T501_Road_Soryo ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 複写元管理種別コード
+            parameters.Add(CreateParameter("@FROM_KANRI_SYUBETSU_CD", fromKanriSyubetsuCD));
+            // 複写元調査年度
+            parameters.Add(CreateParameter("@FROM_CHOSA_NENDO", fromChosaNendo));
+            // 複写先管理種別コード
+            parameters.Add(CreateParameter("@TO_KANRI_SYUBETSU_CD", toKanriSyubetsuCD));
+            // 複写先調査年度
+            parameters.Add(CreateParameter("@TO_CHOSA_NENDO", toChosaNendo));
+            // 更新者ID
+            parameters.Add(CreateParameter("@KOSIN_ID", kosinID));
+            // 登録・更新日時
+            parameters.Add(CreateParameter("@SYSDATE", sysDate));
+            #endregion パラメータ
+
+            return _entity.SqlInsert(sql.ToString(), parameters);
+        }
+    }
+}

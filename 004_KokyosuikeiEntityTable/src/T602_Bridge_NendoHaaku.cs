@@ -1,0 +1,240 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///T602_Bridge_NendoHaaku（橋梁 年度別把握）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class T602_Bridge_NendoHaaku : global::System.Data.DataSet {
+
+        public T602_Bridge_NendoHaaku() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public T602_Bridge_NendoHaakuDataTable _T602_Bridge_NendoHaaku {
+            get { return (T602_Bridge_NendoHaakuDataTable)base.Tables["T602_Bridge_NendoHaaku"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "T602_Bridge_NendoHaaku";
+            base.Tables.Add(new T602_Bridge_NendoHaakuDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class T602_Bridge_NendoHaakuDataTable : global::System.Data.TypedTableBase<T602_Bridge_NendoHaakuRow> {
+
+            public T602_Bridge_NendoHaakuDataTable() {
+                this.TableName = "T602_Bridge_NendoHaaku";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public T602_Bridge_NendoHaakuRow this[int index] {
+                get { return (T602_Bridge_NendoHaakuRow)this.Rows[index]; }
+            }
+
+            public T602_Bridge_NendoHaakuRow NewT602_Bridge_NendoHaakuRow() {
+                return (T602_Bridge_NendoHaakuRow)this.NewRow();
+            }
+
+            public void AddT602_Bridge_NendoHaakuRow(T602_Bridge_NendoHaakuRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_PC", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_RC", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_KOU", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HONSU_SONOTA", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("MENSEKI_PC", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("MENSEKI_RC", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("MENSEKI_KOU", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("MENSEKI_SONOTA", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new T602_Bridge_NendoHaakuRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(T602_Bridge_NendoHaakuRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class T602_Bridge_NendoHaakuRow : global::System.Data.DataRow {
+
+            internal T602_Bridge_NendoHaakuRow(DataRowBuilder rb) : base(rb) {
+            }
+
+            public decimal NENDO {
+                get { return (decimal)this["NENDO"]; }
+                set { this["NENDO"] = value; }
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public T602_Bridge_NendoHaaku(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>全件を取得する。</summary>
+        public int Fill() {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T602_Bridge_NendoHaaku ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENDO");
+            #endregion SQL
+
+            this.Clear();
+            return _entity.Select(_T602_Bridge_NendoHaaku, sql.ToString(), null);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T602_Bridge_NendoHaaku ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENDO");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_T602_Bridge_NendoHaaku, sql.ToString(), parameters);
+        }
+
+        /// <summary>複写元の管理種別・調査年度の行を、複写先の管理種別・調査年度へ複写する。</summary>
+        public int Insert(string jigyosyaID, string fromKanriSyubetsuCD, decimal fromChosaNendo, string toKanriSyubetsuCD, decimal toChosaNendo, string kosinID, DateTime sysDate) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("INSERT INTO T602_Bridge_NendoHaaku ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
+            sql.Append(", NENDO ");
+            sql.Append(", HONSU_PC ");
+            sql.Append(", HONSU_RC ");
+            sql.Append(", HONSU_KOU ");
+            sql.Append(", HONSU_SONOTA ");
+            sql.Append(", MENSEKI_PC ");
+            sql.Append(", MENSEKI_RC ");
+            sql.Append(", MENSEKI_KOU ");
+            sql.Append(", MENSEKI_SONOTA ");
+            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
+            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
+            sql.Append(", NENDO ");
+            sql.Append(", HONSU_PC ");
+            sql.Append(", HONSU_RC ");
+            sql.Append(", HONSU_KOU ");
+            sql.Append(", HONSU_SONOTA ");
+            sql.Append(", MENSEKI_PC ");
+            sql.Append(", MENSEKI_RC ");
+            sql.Append(", MENSEKI_KOU ");
+            sql.Append(", MENSEKI_SONOTA ");
+            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.Append("FROM T602_Bridge_NendoHaaku ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 複写元管理種別コード
+            parameters.Add(CreateParameter("@FROM_KANRI_SYUBETSU_CD", fromKanriSyubetsuCD));
+            // 複写元調査年度
+            parameters.Add(CreateParameter("@FROM_CHOSA_NENDO", fromChosaNendo));
+            // 複写先管理種別コード
+            parameters.Add(CreateParameter("@TO_KANRI_SYUBETSU_CD", toKanriSyubetsuCD));
+            // 複写先調査年度
+            parameters.Add(CreateParameter("@TO_CHOSA_NENDO", toChosaNendo));
+            // 更新者ID
+            parameters.Add(CreateParameter("@KOSIN_ID", kosinID));
+            // 登録・更新日時
+            parameters.Add(CreateParameter("@SYSDATE", sysDate));
+            #endregion パラメータ
+
+            return _entity.SqlInsert(sql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,231 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///T803_Gesui_KansyuNendoHaaku（下水道 年度別管種別延長）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class T803_Gesui_KansyuNendoHaaku : global::System.Data.DataSet {
+
+        public T803_Gesui_KansyuNendoHaaku() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public T803_Gesui_KansyuNendoHaakuDataTable _T803_Gesui_KansyuNendoHaaku {
+            get { return (T803_Gesui_KansyuNendoHaakuDataTable)base.Tables["T803_Gesui_KansyuNendoHaaku"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "T803_Gesui_KansyuNendoHaaku";
+            base.Tables.Add(new T803_Gesui_KansyuNendoHaakuDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class T803_Gesui_KansyuNendoHaakuDataTable : global::System.Data.TypedTableBase<T803_Gesui_KansyuNendoHaakuRow> {
+
+            public T803_Gesui_KansyuNendoHaakuDataTable() {
+                this.TableName = "T803_Gesui_KansyuNendoHaaku";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public T803_Gesui_KansyuNendoHaakuRow this[int index] {
+                get { return (T803_Gesui_KansyuNendoHaakuRow)this.Rows[index]; }
+            }
+
+            public T803_Gesui_KansyuNendoHaakuRow NewT803_Gesui_KansyuNendoHaakuRow() {
+                return (T803_Gesui_KansyuNendoHaakuRow)this.NewRow();
+            }
+
+            public void AddT803_Gesui_KansyuNendoHaakuRow(T803_Gesui_KansyuNendoHaakuRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CONCRETE", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOKAN", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("ENBI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSEI", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("SONOTA", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new T803_Gesui_KansyuNendoHaakuRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(T803_Gesui_KansyuNendoHaakuRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class T803_Gesui_KansyuNendoHaakuRow : global::System.Data.DataRow {
+
+            internal T803_Gesui_KansyuNendoHaakuRow(DataRowBuilder rb) : base(rb) {
+            }
+
+            public decimal NENDO {
+                get { return (decimal)this["NENDO"]; }
+                set { this["NENDO"] = value; }
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public T803_Gesui_KansyuNendoHaaku(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>全件を取得する。</summary>
+        public int Fill() {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T803_Gesui_KansyuNendoHaaku ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENDO");
+            #endregion SQL
+
+            this.Clear();
+            return _entity.Select(_T803_Gesui_KansyuNendoHaaku, sql.ToString(), null);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM T803_Gesui_KansyuNendoHaaku ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENDO");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_T803_Gesui_KansyuNendoHaaku, sql.ToString(), parameters);
+        }
+
+        /// <summary>複写元の管理種別・調査年度の行を、複写先の管理種別・調査年度へ複写する。</summary>
+        public int Insert(string jigyosyaID, string fromKanriSyubetsuCD, decimal fromChosaNendo, string toKanriSyubetsuCD, decimal toChosaNendo, string kosinID, DateTime sysDate) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("INSERT INTO T803_Gesui_KansyuNendoHaaku ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
+            sql.Append(", NENDO ");
+            sql.Append(", CONCRETE ");
+            sql.Append(", TOKAN ");
+            sql.Append(", ENBI ");
+            sql.Append(", KOSEI ");
+            sql.Append(", SONOTA ");
+            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
+            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
+            sql.Append(", NENDO ");
+            sql.Append(", CONCRETE ");
+            sql.Append(", TOKAN ");
+            sql.Append(", ENBI ");
+            sql.Append(", KOSEI ");
+            sql.Append(", SONOTA ");
+            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.Append("FROM T803_Gesui_KansyuNendoHaaku ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 複写元管理種別コード
+            parameters.Add(CreateParameter("@FROM_KANRI_SYUBETSU_CD", fromKanriSyubetsuCD));
+            // 複写元調査年度
+            parameters.Add(CreateParameter("@FROM_CHOSA_NENDO", fromChosaNendo));
+            // 複写先管理種別コード
+            parameters.Add(CreateParameter("@TO_KANRI_SYUBETSU_CD", toKanriSyubetsuCD));
+            // 複写先調査年度
+            parameters.Add(CreateParameter("@TO_CHOSA_NENDO", toChosaNendo));
+            // 更新者ID
+            parameters.Add(CreateParameter("@KOSIN_ID", kosinID));
+            // 登録・更新日時
+            parameters.Add(CreateParameter("@SYSDATE", sysDate));
+            #endregion パラメータ
+
+            return _entity.SqlInsert(sql.ToString(), parameters);
+        }
+    }
+}

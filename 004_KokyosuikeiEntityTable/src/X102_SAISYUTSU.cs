@@ -1,0 +1,203 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///X102_SAISYUTSU（歳出 書式）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class X102_SAISYUTSU : global::System.Data.DataSet {
+
+        public X102_SAISYUTSU() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public X102_SAISYUTSUDataTable _X102_SAISYUTSU {
+            get { return (X102_SAISYUTSUDataTable)base.Tables["X102_SAISYUTSU"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "X102_SAISYUTSU";
+            base.Tables.Add(new X102_SAISYUTSUDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class X102_SAISYUTSUDataTable : global::System.Data.TypedTableBase<X102_SAISYUTSURow> {
+
+            public X102_SAISYUTSUDataTable() {
+                this.TableName = "X102_SAISYUTSU";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public X102_SAISYUTSURow this[int index] {
+                get { return (X102_SAISYUTSURow)this.Rows[index]; }
+            }
+
+            public X102_SAISYUTSURow NewX102_SAISYUTSURow() {
+                return (X102_SAISYUTSURow)this.NewRow();
+            }
+
+            public void AddX102_SAISYUTSURow(X102_SAISYUTSURow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKEN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("BUKEN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HOSYU_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("FUJYO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HOJYO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KEIHI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TUMITATE_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KURIDASHI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKEN_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("BUKEN_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HOSYU_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("FUJYO_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("HOJYO_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KEIHI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TUMITATE_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KURIDASHI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new X102_SAISYUTSURow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(X102_SAISYUTSURow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class X102_SAISYUTSURow : global::System.Data.DataRow {
+
+            internal X102_SAISYUTSURow(DataRowBuilder rb) : base(rb) {
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public X102_SAISYUTSU(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM X102_SAISYUTSU ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENDO");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_X102_SAISYUTSU, sql.ToString(), parameters);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを削除する。</summary>
+        public int Delete(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("DELETE FROM X102_SAISYUTSU ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            return _entity.SqlDelete(sql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,191 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///X203_KOKYO_BYOIN_TOSHI（公共施設 病院投資的経費 書式）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class X203_KOKYO_BYOIN_TOSHI : global::System.Data.DataSet {
+
+        public X203_KOKYO_BYOIN_TOSHI() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public X203_KOKYO_BYOIN_TOSHIDataTable _X203_KOKYO_BYOIN_TOSHI {
+            get { return (X203_KOKYO_BYOIN_TOSHIDataTable)base.Tables["X203_KOKYO_BYOIN_TOSHI"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "X203_KOKYO_BYOIN_TOSHI";
+            base.Tables.Add(new X203_KOKYO_BYOIN_TOSHIDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class X203_KOKYO_BYOIN_TOSHIDataTable : global::System.Data.TypedTableBase<X203_KOKYO_BYOIN_TOSHIRow> {
+
+            public X203_KOKYO_BYOIN_TOSHIDataTable() {
+                this.TableName = "X203_KOKYO_BYOIN_TOSHI";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public X203_KOKYO_BYOIN_TOSHIRow this[int index] {
+                get { return (X203_KOKYO_BYOIN_TOSHIRow)this.Rows[index]; }
+            }
+
+            public X203_KOKYO_BYOIN_TOSHIRow NewX203_KOKYO_BYOIN_TOSHIRow() {
+                return (X203_KOKYO_BYOIN_TOSHIRow)this.NewRow();
+            }
+
+            public void AddX203_KOKYO_BYOIN_TOSHIRow(X203_KOKYO_BYOIN_TOSHIRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KIZON_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("SHINKI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("YOCHI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENDO_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KIZON_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("SHINKI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("YOCHI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new X203_KOKYO_BYOIN_TOSHIRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(X203_KOKYO_BYOIN_TOSHIRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class X203_KOKYO_BYOIN_TOSHIRow : global::System.Data.DataRow {
+
+            internal X203_KOKYO_BYOIN_TOSHIRow(DataRowBuilder rb) : base(rb) {
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public X203_KOKYO_BYOIN_TOSHI(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM X203_KOKYO_BYOIN_TOSHI ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENDO");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_X203_KOKYO_BYOIN_TOSHI, sql.ToString(), parameters);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを削除する。</summary>
+        public int Delete(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("DELETE FROM X203_KOKYO_BYOIN_TOSHI ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            return _entity.SqlDelete(sql.ToString(), parameters);
+        }
+    }
+}

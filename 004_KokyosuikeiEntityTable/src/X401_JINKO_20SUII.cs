@@ -1,0 +1,191 @@
+namespace Kokyosuikei.Entity.Table {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.Common;
+    using System.Text;
+    using log4net;
+    using Torlafen.Framework2010.Entity;
+
+    /// <summary>
+    ///X401_JINKO_20SUII（年齢区分別人口推移 書式）の型付きデータセット
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class X401_JINKO_20SUII : global::System.Data.DataSet {
+
+        public X401_JINKO_20SUII() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+
+        public X401_JINKO_20SUIIDataTable _X401_JINKO_20SUII {
+            get { return (X401_JINKO_20SUIIDataTable)base.Tables["X401_JINKO_20SUII"]; }
+        }
+
+        private void InitClass() {
+            this.DataSetName = "X401_JINKO_20SUII";
+            base.Tables.Add(new X401_JINKO_20SUIIDataTable());
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class X401_JINKO_20SUIIDataTable : global::System.Data.TypedTableBase<X401_JINKO_20SUIIRow> {
+
+            public X401_JINKO_20SUIIDataTable() {
+                this.TableName = "X401_JINKO_20SUII";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+
+            public int Count {
+                get { return this.Rows.Count; }
+            }
+
+            public X401_JINKO_20SUIIRow this[int index] {
+                get { return (X401_JINKO_20SUIIRow)this.Rows[index]; }
+            }
+
+            public X401_JINKO_20SUIIRow NewX401_JINKO_20SUIIRow() {
+                return (X401_JINKO_20SUIIRow)this.NewRow();
+            }
+
+            public void AddX401_JINKO_20SUIIRow(X401_JINKO_20SUIIRow row) {
+                this.Rows.Add(row);
+            }
+
+            private void InitClass() {
+                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENREI_KBN", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENREI_KBN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_KAKO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_GENZAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_MIRAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("NENREI_KBN_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_KAKO_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_GENZAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("JINKO_MIRAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
+                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENREI_KBN"] }, true));
+                base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
+                base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
+                base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+                base.Columns["NENREI_KBN"].AllowDBNull = false;
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
+                return new X401_JINKO_20SUIIRow(builder);
+            }
+
+            protected override Type GetRowType() {
+                return typeof(X401_JINKO_20SUIIRow);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class X401_JINKO_20SUIIRow : global::System.Data.DataRow {
+
+            internal X401_JINKO_20SUIIRow(DataRowBuilder rb) : base(rb) {
+            }
+        }
+
+        // log4net
+        private ILog _log4net;
+
+        /// <summary>サービスを取得または設定します。</summary>
+        private EntityService _entity;
+        /// <summary>サービスを取得または設定します。</summary>
+        public EntityService Entity {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+        public X401_JINKO_20SUII(EntityService entity)
+            : this() {
+            _entity = entity;
+            GetLogger();
+        }
+        /// <summary>Log4net.</summary>
+        private void GetLogger() {
+            _log4net = LogManager.GetLogger(this.GetType().FullName);
+            _log4net.Debug(this.GetType().Name);
+        }
+        /// <summary>エンティティ・サービスのチェック</summary>
+        private void CheckEntity() {
+            if (_entity == null) {
+                InvalidOperationException ene = new InvalidOperationException(this.GetType().Name);
+                _log4net.Debug(this.GetType().Name, ene);
+                throw ene;
+            }
+        }
+        /// <summary>パラメータを作成する。</summary>
+        private DbParameter CreateParameter(string name, object value) {
+            DbParameter parameter = _entity.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを取得する。</summary>
+        public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("SELECT * FROM X401_JINKO_20SUII ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("ORDER BY JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO, NENREI_KBN");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            this.Clear();
+            return _entity.Select(_X401_JINKO_20SUII, sql.ToString(), parameters);
+        }
+
+        /// <summary>事業者・管理種別・調査年度のデータを削除する。</summary>
+        public int Delete(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo) {
+            CheckEntity();
+
+            #region SQL
+            StringBuilder sql = new StringBuilder();
+            sql.Append("DELETE FROM X401_JINKO_20SUII ");
+            sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
+            sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
+            sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            #endregion SQL
+
+            #region パラメータ
+            List<DbParameter> parameters = new List<DbParameter>();
+            // 事業者ID
+            parameters.Add(CreateParameter("@JIGYOSYA_ID", jigyosyaID));
+            // 管理種別コード
+            parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
+            // 調査年度
+            parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            #endregion パラメータ
+
+            return _entity.SqlDelete(sql.ToString(), parameters);
+        }
+    }
+}
