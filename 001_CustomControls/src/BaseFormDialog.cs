@@ -613,6 +613,8 @@ namespace CustomControls
             }
 
             //BaseFormのValidateを実行
+            // Under Mono, ContainerControl.Validate() is not implemented and always returns true,
+            // so a Validating handler that cancels does not stop the click there.
             if (!Validate())
             {
                 return;
@@ -664,16 +666,17 @@ namespace CustomControls
             {
                 string btnName = btn.Name;
                 string imagePath = System.Configuration.ConfigurationManager.AppSettings["BtnImagePath"];
-                if (!imagePath.EndsWith(@"\"))
+                if (!imagePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    imagePath += @"\";
+                    imagePath += System.IO.Path.DirectorySeparatorChar;
                 }
                 if (enable)
                 {
                     // The image file is named after the button's Name, in the folder given by the
-                    // BtnImagePath setting. For a button "btnSave" and a setting of "img", this
-                    // loads "img\btnSave.png" when enabled and "img\btnSave_disable.png" when
-                    // disabled. Image.FromFile throws when the file is missing.
+                    // BtnImagePath setting, joined with the platform's separator. For a button
+                    // "btnSave" and a setting of "img", this loads "img/btnSave.png" when enabled
+                    // and "img/btnSave_disable.png" when disabled ("img\..." on Windows).
+                    // Image.FromFile throws when the file is missing.
                     btn.BackgroundImage = Image.FromFile(string.Format(@"{0}{1}.png", imagePath, btnName));
                 }
                 else

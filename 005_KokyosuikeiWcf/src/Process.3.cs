@@ -317,9 +317,10 @@ namespace Kokyosuikei.Wcf
                 // 該当年度の実績を取得します。
                 var gesuiKHaakuDRs = (T803_Gesui_KansyuNendoHaaku.T803_Gesui_KansyuNendoHaakuRow[])gesuiTankaHaakuDS.Tables[0].Select(string.Format("NENDO = {0}", year_diff));
 
+                // 管種ごとに年数が違うので、その管種の参照年度が無いときはその管種だけ計上しない
                 if (gesuiKHaakuDRs.Length == 0)
                 {
-                    return 0;
+                    continue;
                 }
 
                 // nullチェック
@@ -619,15 +620,16 @@ namespace Kokyosuikei.Wcf
             // 百万円単位の処理
             if (!isUchiwake)
             {
-                // For example, a sum of 5,000,000 becomes 5,000 after the division by 1000, then
-                // gesuiSogaku becomes 50. With NENSU 50, line 587 returns 1 per year.
+                // For example, a sum of 5,000,000 becomes 5,000 after the division by 1000, then 50.
                 ret = ret / 1000m;                       //千円単位に直す為、１０００でわる
-                gesuiSogaku = ret / 100m;               //２０年経過後の累計を百で割る割る
+                ret = ret / 100m;               //２０年経過後の累計を百で割る割る
 
             }
+            // 内訳表示の場合は単位換算しない額を総額とする（管種別の GetGesuiSuikeiValue2 と同じ）
+            gesuiSogaku = ret;
 
-            // The per-year figure comes from gesuiSogaku, not from ret. NENSU must not be zero, or
-            // decimal division throws.
+            // With NENSU 50, a total of 50 gives 1 per year. NENSU must not be zero, or decimal
+            // division throws.
             ret = gesuiSogaku / NullToNumber(heikinTankaData._M04_HEIKIN_TANKA[0]["NENSU"]);  //年あたりの純粋な費用　１００で割る
 
             return ret;

@@ -201,8 +201,9 @@ namespace Kokyosuikei.Wcf
 
                 // Runs first, inside the transaction just opened. UpdateTankaAllData sees
                 // IsTransaction already true, so it neither begins nor commits, and its unit-price
-                // inserts commit or roll back with the survey tables below.
-                UpdateTankaAllData(toChosaNendo, kosinID);
+                // inserts commit or roll back with the survey tables below. When it fails it has
+                // already rolled the transaction back, so nothing more may be written.
+                if (UpdateTankaAllData(toChosaNendo, kosinID) != UpdateError.NoError) { return UpdateError.Fatal; }
 
                 M09_SYOKANKA m09 = new M09_SYOKANKA(GetEntity(connectionString, DBFile));
                 // Each Insert copies the business's rows from the source year (and, for the T
@@ -543,13 +544,13 @@ namespace Kokyosuikei.Wcf
                     }
 
                     // Empty strings from blank spreadsheet cells are turned into DBNull so they
-                    // are stored as NULL instead of as zero-length text. Decimal columns are
-                    // skipped, and values that are already DBNull are left alone.
+                    // are stored as NULL instead of as zero-length text. Only string values are
+                    // looked at (numbers and the date stamps are kept), and DBNull is left alone.
                     for (int i = 0; i < dataDS.Tables[0].Columns.Count; i++)
                     {
                         if (dr[i] != DBNull.Value)
                         {
-                            if (dr[i].GetType() != typeof(decimal) && (String)dr[i] == string.Empty)
+                            if (dr[i] is string && (String)dr[i] == string.Empty)
                             {
                                 dr[i] = DBNull.Value;
                             }

@@ -64,6 +64,15 @@ namespace Kokyosuikei.Tests
         }
 
         [Fact]
+        public void AlterTableVer2014LeavesATableThatHasTheColumns()
+        {
+            // M01_JIGYOSYA already has the 2014 columns, so the given ALTER is not run.
+            Assert.True(new TableDelete().isExistColumn(entity, "M01_JIGYOSYA", "JICHITAI_CD"));
+            Assert.Equal(0, new Kokyosuikei.Entity.Master.AlterTable().Ver2014(entity));
+            Assert.Equal("999999", entity.ExecuteScalar("SELECT JICHITAI_CD FROM M01_JIGYOSYA WHERE JIGYOSYA_ID = 'J0001'", null));
+        }
+
+        [Fact]
         public void MissingTableGivesZero()
         {
             var td = new TableDelete();

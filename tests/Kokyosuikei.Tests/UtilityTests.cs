@@ -127,8 +127,8 @@ namespace Kokyosuikei.Tests
             Assert.Equal("平成31年4月30日", Wareki.ToWareki("20190430"));
             Assert.Equal("令和元年5月1日", Wareki.ToWareki("20190501"));
             Assert.Equal("令和元年", Wareki.ToWareki("20190501", ""));
-            // Before every registered era: western year.
-            Assert.Equal("1900年1月1日", Wareki.ToWareki("19000101"));
+            // Before every registered era (Process registers M92_NENGO's eras from 明治 on): western year.
+            Assert.Equal("1800年1月1日", Wareki.ToWareki("18000101"));
             Assert.Equal("2019051", Wareki.ToWareki("2019051"));
         }
 
