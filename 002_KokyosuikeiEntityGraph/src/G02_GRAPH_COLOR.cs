@@ -59,22 +59,26 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("GRAPH_KBN", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOMOKU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("COLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO");
+                AddColumns(typeof(string), "GRAPH_KBN", "KOMOKU_CD");
+                AddColumns(typeof(decimal), "COLOR");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["GRAPH_KBN"], base.Columns["KOMOKU_CD"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["GRAPH_KBN"].AllowDBNull = false;
                 base.Columns["KOMOKU_CD"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

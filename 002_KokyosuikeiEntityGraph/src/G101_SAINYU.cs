@@ -59,23 +59,17 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_CHIHOZEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KOFUZEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_SONOTA_IPPAN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_CHIHOSAI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KOKKO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_TODOFUKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_SONOTA_TOKUTEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHOZEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOFUZEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_IPPAN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHOSAI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOKKO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TODOFUKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_TOKUTEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("GOKEI", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "CHOSA_NENDO");
+                AddColumns(typeof(string), "X_NENDO");
+                AddColumns(typeof(decimal), "VALUE_CHIHOZEI", "VALUE_KOFUZEI", "VALUE_SONOTA_IPPAN", "VALUE_CHIHOSAI",
+                    "VALUE_KOKKO", "VALUE_TODOFUKEN", "VALUE_SONOTA_TOKUTEI", "CHIHOZEI", "KOFUZEI", "SONOTA_IPPAN", "CHIHOSAI",
+                    "KOKKO", "TODOFUKEN", "SONOTA_TOKUTEI", "GOKEI");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

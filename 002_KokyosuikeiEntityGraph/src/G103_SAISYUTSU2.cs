@@ -59,26 +59,16 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_JINKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_BUKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_HOSYU", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_FUJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_HOJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KEIHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KOSAI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_TUMITATE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KURIDASHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_JINKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_BUKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_HOSYU", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_FUJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_HOJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_KEIHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_KOSAI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_TUMITATE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_KURIDASHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("GOKEI", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "VALUE_JINKEN", "VALUE_BUKEN", "VALUE_HOSYU", "VALUE_FUJYO",
+                    "VALUE_HOJYO", "VALUE_KEIHI", "VALUE_KOSAI", "VALUE_TUMITATE", "VALUE_KURIDASHI", "LABEL_JINKEN",
+                    "LABEL_BUKEN", "LABEL_HOSYU", "LABEL_FUJYO", "LABEL_HOJYO", "LABEL_KEIHI", "LABEL_KOSAI", "LABEL_TUMITATE",
+                    "LABEL_KURIDASHI", "GOKEI");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

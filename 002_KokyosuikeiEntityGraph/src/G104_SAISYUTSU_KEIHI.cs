@@ -59,15 +59,16 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KIZON", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_SHINKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_YOCHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_KIZON", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_SHINKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_YOCHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("GOKEI", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "CHOSA_NENDO");
+                AddColumns(typeof(string), "X_NENDO");
+                AddColumns(typeof(decimal), "VALUE_KIZON", "VALUE_SHINKI", "VALUE_YOCHI", "KEIHI_KIZON", "KEIHI_SHINKI",
+                    "KEIHI_YOCHI", "GOKEI");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

@@ -59,10 +59,14 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("DAIBUNRUI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIBUNRUI_NAME", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_VALUE", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(string), "DAIBUNRUI_CD", "DAIBUNRUI_NAME");
+                AddColumns(typeof(decimal), "VALUE", "LABEL_VALUE");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

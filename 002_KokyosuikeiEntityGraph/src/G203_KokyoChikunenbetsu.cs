@@ -61,14 +61,15 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("KENCHIKU_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIBUNRUI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHISETSU_NAME", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TATEMONO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("GOKEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_JINKO", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "KENCHIKU_NENDO");
+                AddColumns(typeof(string), "X_NENDO", "DAIBUNRUI_CD", "SHISETSU_NAME", "TATEMONO");
+                AddColumns(typeof(decimal), "VALUE", "GOKEI", "VALUE_JINKO");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -127,6 +128,8 @@ namespace Kokyosuikei.Entity.Graph {
                 throw ene;
             }
         }
+        /// <summary>築年度別グラフの最初の年度</summary>
+        private const decimal KISO_NENDO = 1949;
         /// <summary>パラメータを作成する。</summary>
         private DbParameter CreateParameter(string name, object value) {
             DbParameter parameter = _entity.CreateParameter();
@@ -167,6 +170,11 @@ namespace Kokyosuikei.Entity.Graph {
             // 建築年度（建築年度なしを含めるときは9999年度とする）
             string nendo = isNendoAriData ? "H.KENCHIKU_NENDO" : "COALESCE(H.KENCHIKU_NENDO, 9999)";
             StringBuilder sql = new StringBuilder();
+            if (!isUchiwake) {
+                // グラフの最初の年度（～昭和24年）より前は、最初の年度にまとめる
+                nendo = "GREATEST(" + nendo + ", @KISO_NENDO)";
+                parameters.Add(CreateParameter("@KISO_NENDO", KISO_NENDO));
+            }
             if (isUchiwake) {
                 // 内訳（建物ごと）
                 sql.Append("SELECT H.DAIBUNRUI_CD ");
@@ -194,7 +202,7 @@ namespace Kokyosuikei.Entity.Graph {
                 sql.Append("ON    J.JIGYOSYA_ID = H.JIGYOSYA_ID ");
                 sql.Append("AND   J.KANRI_SYUBETSU_CD = H.KANRI_SYUBETSU_CD ");
                 sql.Append("AND   J.CHOSA_NENDO = H.CHOSA_NENDO ");
-                sql.Append("AND   J.NENDO = H.KENCHIKU_NENDO ");
+                sql.Append("AND   J.NENDO = " + nendo + " ");
             }
             sql.Append("WHERE H.JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   H.KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");

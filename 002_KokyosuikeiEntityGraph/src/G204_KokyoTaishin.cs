@@ -60,14 +60,17 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("KENCHIKU_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_SHINTAISHIN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_TAISHINKA", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_MITAISHIN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CODE", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("LABEL_VALUE", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "KENCHIKU_NENDO");
+                AddColumns(typeof(string), "X_NENDO");
+                AddColumns(typeof(decimal), "VALUE_SHINTAISHIN", "VALUE_TAISHINKA", "VALUE_MITAISHIN");
+                AddColumns(typeof(string), "CODE");
+                AddColumns(typeof(decimal), "VALUE", "LABEL_VALUE");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -126,6 +129,8 @@ namespace Kokyosuikei.Entity.Graph {
                 throw ene;
             }
         }
+        /// <summary>耐震化グラフの最初の年度</summary>
+        private const decimal KISO_NENDO = 1949;
         /// <summary>パラメータを作成する。</summary>
         private DbParameter CreateParameter(string name, object value) {
             DbParameter parameter = _entity.CreateParameter();
@@ -153,13 +158,16 @@ namespace Kokyosuikei.Entity.Graph {
             parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
             // 地震対策基準年度
             parameters.Add(CreateParameter("@TISHI_KIJYUN", tishiKijyun));
+            // グラフの最初の年度
+            parameters.Add(CreateParameter("@KISO_NENDO", KISO_NENDO));
             // 大分類コード（@DAIBUNRUI_CD0, @DAIBUNRUI_CD1, …）
             string daiBunruiIn = AddDaiBunruiParameters(parameters, GetDaiBunruiCDs(daiBunruiDS));
             #endregion パラメータ
 
             #region SQL
             StringBuilder sql = new StringBuilder();
-            sql.Append("SELECT KENCHIKU_NENDO ");
+            // グラフの最初の年度（～昭和24年）より前は、最初の年度にまとめる
+            sql.Append("SELECT GREATEST(KENCHIKU_NENDO, @KISO_NENDO) AS KENCHIKU_NENDO ");
             // 新耐震基準（基準年度より後の建築）
             sql.Append(", SUM(CASE WHEN KENCHIKU_NENDO > @TISHI_KIJYUN THEN TATEMONO_MENSEKI ELSE 0 END) AS VALUE_SHINTAISHIN ");
             // 旧耐震基準のうち耐震補強済（003）
@@ -172,8 +180,8 @@ namespace Kokyosuikei.Entity.Graph {
             sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
             sql.Append("AND   DAIBUNRUI_CD IN (" + daiBunruiIn + ") ");
             sql.Append("AND   KENCHIKU_NENDO IS NOT NULL ");
-            sql.Append("GROUP BY KENCHIKU_NENDO ");
-            sql.Append("ORDER BY KENCHIKU_NENDO");
+            sql.Append("GROUP BY GREATEST(KENCHIKU_NENDO, @KISO_NENDO) ");
+            sql.Append("ORDER BY 1");
             #endregion SQL
 
             this.Clear();

@@ -59,13 +59,15 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HONSU_PC", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HONSU_RC", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HONSU_KOU", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HONSU_SONOTA", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO");
+                AddColumns(typeof(string), "X_NENDO");
+                AddColumns(typeof(decimal), "HONSU_PC", "HONSU_RC", "HONSU_KOU", "HONSU_SONOTA");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

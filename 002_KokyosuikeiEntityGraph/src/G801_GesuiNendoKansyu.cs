@@ -59,14 +59,15 @@ namespace Kokyosuikei.Entity.Graph {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("X_NENDO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_CONCRETE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_TOKAN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_ENBI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_KOSEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("VALUE_SONOTA", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO");
+                AddColumns(typeof(string), "X_NENDO");
+                AddColumns(typeof(decimal), "VALUE_CONCRETE", "VALUE_TOKAN", "VALUE_ENBI", "VALUE_KOSEI", "VALUE_SONOTA");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

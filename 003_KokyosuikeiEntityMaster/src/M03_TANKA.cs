@@ -59,19 +59,24 @@ namespace Kokyosuikei.Entity.Master {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIBUNRUI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TATEKAE_TANKA", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIKIBO_TANKA", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID");
+                AddColumns(typeof(decimal), "CHOSA_NENDO");
+                AddColumns(typeof(string), "DAIBUNRUI_CD");
+                AddColumns(typeof(decimal), "TATEKAE_TANKA", "DAIKIBO_TANKA");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["CHOSA_NENDO"], base.Columns["DAIBUNRUI_CD"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["DAIBUNRUI_CD"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -155,17 +160,28 @@ namespace Kokyosuikei.Entity.Master {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _M03_TANKA.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO M03_TANKA ( JIGYOSYA_ID, CHOSA_NENDO ");
-            sql.Append(", DAIBUNRUI_CD ");
-            sql.Append(", TATEKAE_TANKA ");
-            sql.Append(", DAIKIBO_TANKA ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_CHOSA_NENDO ");
-            sql.Append(", DAIBUNRUI_CD ");
-            sql.Append(", TATEKAE_TANKA ");
-            sql.Append(", DAIKIBO_TANKA ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO M03_TANKA ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM M03_TANKA ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");

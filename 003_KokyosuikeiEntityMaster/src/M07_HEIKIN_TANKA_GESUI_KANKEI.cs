@@ -59,21 +59,22 @@ namespace Kokyosuikei.Entity.Master {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_250", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_1000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_2000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_3000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_3000IJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "KAKEI_250", "KAKEI_500", "KAKEI_1000", "KAKEI_2000", "KAKEI_3000",
+                    "KAKEI_3000IJYO");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["CHOSA_NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -159,23 +160,28 @@ namespace Kokyosuikei.Entity.Master {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _M07_HEIKIN_TANKA_GESUI_KANKEI.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO M07_HEIKIN_TANKA_GESUI_KANKEI ( JIGYOSYA_ID, CHOSA_NENDO ");
-            sql.Append(", KAKEI_250 ");
-            sql.Append(", KAKEI_500 ");
-            sql.Append(", KAKEI_1000 ");
-            sql.Append(", KAKEI_2000 ");
-            sql.Append(", KAKEI_3000 ");
-            sql.Append(", KAKEI_3000IJYO ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_CHOSA_NENDO ");
-            sql.Append(", KAKEI_250 ");
-            sql.Append(", KAKEI_500 ");
-            sql.Append(", KAKEI_1000 ");
-            sql.Append(", KAKEI_2000 ");
-            sql.Append(", KAKEI_3000 ");
-            sql.Append(", KAKEI_3000IJYO ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO M07_HEIKIN_TANKA_GESUI_KANKEI ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM M07_HEIKIN_TANKA_GESUI_KANKEI ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");

@@ -59,10 +59,15 @@ namespace Kokyosuikei.Entity.Master {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("KAISHI_DAY", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENGO", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "KAISHI_DAY", "NENGO");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["KAISHI_DAY"] }, true));
                 base.Columns["KAISHI_DAY"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

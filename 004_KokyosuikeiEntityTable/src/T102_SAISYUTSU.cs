@@ -59,27 +59,22 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("BUKEN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HOSYU", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("FUJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HOJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSAI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TUMITATE", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KURIDASHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_KIZON", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_SHINKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_YOCHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "JINKEN", "BUKEN", "HOSYU", "FUJYO", "HOJYO", "KEIHI", "KOSAI",
+                    "TUMITATE", "KURIDASHI", "KEIHI_KIZON", "KEIHI_SHINKI", "KEIHI_YOCHI");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["CHOSA_NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

@@ -59,48 +59,36 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TATEMONO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SYOZAICHI", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHISETSU_NAME", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SYOKANKA", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAIKEI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIBUNRUI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CYUBUNRUI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAICHI_KEITAI", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TO_NAME", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIHYO_KENCHIKU_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KENCHIKU_NENDO_INPUT", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KENCHIKU_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHIKICHI_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KENCHIKU_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TATEMONO_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHISETSU_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOZO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIKA", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIKIBO_NENDO_INPUT", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIKIBO_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TAISHIN_SHINDAN_KBN", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TAISHIN_HOKYO_KBN", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEITAI_TOCHISYOYU", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEITAI_TATEMONOSYOYU", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("RENGO_FUTAN", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("RENGO_SHISETSU_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("PLANT", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("GRAPH_FLG", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NO");
+                AddColumns(typeof(string), "TATEMONO", "SYOZAICHI", "SHISETSU_NAME", "SYOKANKA", "KAIKEI_CD", "DAIBUNRUI_CD",
+                    "CYUBUNRUI_CD", "HAICHI_KEITAI", "TO_NAME");
+                AddColumns(typeof(decimal), "DAIHYO_KENCHIKU_NENDO");
+                AddColumns(typeof(string), "KENCHIKU_NENDO_INPUT");
+                AddColumns(typeof(decimal), "KENCHIKU_NENDO", "SHIKICHI_MENSEKI", "KENCHIKU_MENSEKI", "TATEMONO_MENSEKI",
+                    "SHISETSU_MENSEKI");
+                AddColumns(typeof(string), "KOZO");
+                AddColumns(typeof(decimal), "CHIJYO", "CHIKA");
+                AddColumns(typeof(string), "DAIKIBO_NENDO_INPUT");
+                AddColumns(typeof(decimal), "DAIKIBO_NENDO");
+                AddColumns(typeof(string), "TAISHIN_SHINDAN_KBN", "TAISHIN_HOKYO_KBN", "KEITAI_TOCHISYOYU", "KEITAI_TATEMONOSYOYU");
+                AddColumns(typeof(decimal), "RENGO_FUTAN", "RENGO_SHISETSU_MENSEKI");
+                AddColumns(typeof(string), "PLANT", "GRAPH_FLG");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -228,71 +216,28 @@ namespace Kokyosuikei.Entity.Table {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _T201_KOKYO_HAAKU.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "KANRI_SYUBETSU_CD": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO T201_KOKYO_HAAKU ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
-            sql.Append(", NO ");
-            sql.Append(", TATEMONO ");
-            sql.Append(", SYOZAICHI ");
-            sql.Append(", SHISETSU_NAME ");
-            sql.Append(", SYOKANKA ");
-            sql.Append(", KAIKEI_CD ");
-            sql.Append(", DAIBUNRUI_CD ");
-            sql.Append(", CYUBUNRUI_CD ");
-            sql.Append(", HAICHI_KEITAI ");
-            sql.Append(", TO_NAME ");
-            sql.Append(", DAIHYO_KENCHIKU_NENDO ");
-            sql.Append(", KENCHIKU_NENDO_INPUT ");
-            sql.Append(", KENCHIKU_NENDO ");
-            sql.Append(", SHIKICHI_MENSEKI ");
-            sql.Append(", KENCHIKU_MENSEKI ");
-            sql.Append(", TATEMONO_MENSEKI ");
-            sql.Append(", SHISETSU_MENSEKI ");
-            sql.Append(", KOZO ");
-            sql.Append(", CHIJYO ");
-            sql.Append(", CHIKA ");
-            sql.Append(", DAIKIBO_NENDO_INPUT ");
-            sql.Append(", DAIKIBO_NENDO ");
-            sql.Append(", TAISHIN_SHINDAN_KBN ");
-            sql.Append(", TAISHIN_HOKYO_KBN ");
-            sql.Append(", KEITAI_TOCHISYOYU ");
-            sql.Append(", KEITAI_TATEMONOSYOYU ");
-            sql.Append(", RENGO_FUTAN ");
-            sql.Append(", RENGO_SHISETSU_MENSEKI ");
-            sql.Append(", PLANT ");
-            sql.Append(", GRAPH_FLG ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
-            sql.Append(", NO ");
-            sql.Append(", TATEMONO ");
-            sql.Append(", SYOZAICHI ");
-            sql.Append(", SHISETSU_NAME ");
-            sql.Append(", SYOKANKA ");
-            sql.Append(", KAIKEI_CD ");
-            sql.Append(", DAIBUNRUI_CD ");
-            sql.Append(", CYUBUNRUI_CD ");
-            sql.Append(", HAICHI_KEITAI ");
-            sql.Append(", TO_NAME ");
-            sql.Append(", DAIHYO_KENCHIKU_NENDO ");
-            sql.Append(", KENCHIKU_NENDO_INPUT ");
-            sql.Append(", KENCHIKU_NENDO ");
-            sql.Append(", SHIKICHI_MENSEKI ");
-            sql.Append(", KENCHIKU_MENSEKI ");
-            sql.Append(", TATEMONO_MENSEKI ");
-            sql.Append(", SHISETSU_MENSEKI ");
-            sql.Append(", KOZO ");
-            sql.Append(", CHIJYO ");
-            sql.Append(", CHIKA ");
-            sql.Append(", DAIKIBO_NENDO_INPUT ");
-            sql.Append(", DAIKIBO_NENDO ");
-            sql.Append(", TAISHIN_SHINDAN_KBN ");
-            sql.Append(", TAISHIN_HOKYO_KBN ");
-            sql.Append(", KEITAI_TOCHISYOYU ");
-            sql.Append(", KEITAI_TATEMONOSYOYU ");
-            sql.Append(", RENGO_FUTAN ");
-            sql.Append(", RENGO_SHISETSU_MENSEKI ");
-            sql.Append(", PLANT ");
-            sql.Append(", GRAPH_FLG ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO T201_KOKYO_HAAKU ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM T201_KOKYO_HAAKU ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");

@@ -59,25 +59,23 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("IPAN_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JITENHOKOSYA_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOKUDO_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHO_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KENDO_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHIDO1_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHIDO2_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "IPAN_MENSEKI", "JITENHOKOSYA_MENSEKI", "KOKUDO_MENSEKI",
+                    "CHIHO_MENSEKI", "KENDO_MENSEKI", "SHIDO1_MENSEKI", "SHIDO2_MENSEKI", "SONOTA_MENSEKI");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -180,27 +178,28 @@ namespace Kokyosuikei.Entity.Table {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _T501_Road_Soryo.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "KANRI_SYUBETSU_CD": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO T501_Road_Soryo ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
-            sql.Append(", IPAN_MENSEKI ");
-            sql.Append(", JITENHOKOSYA_MENSEKI ");
-            sql.Append(", KOKUDO_MENSEKI ");
-            sql.Append(", CHIHO_MENSEKI ");
-            sql.Append(", KENDO_MENSEKI ");
-            sql.Append(", SHIDO1_MENSEKI ");
-            sql.Append(", SHIDO2_MENSEKI ");
-            sql.Append(", SONOTA_MENSEKI ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
-            sql.Append(", IPAN_MENSEKI ");
-            sql.Append(", JITENHOKOSYA_MENSEKI ");
-            sql.Append(", KOKUDO_MENSEKI ");
-            sql.Append(", CHIHO_MENSEKI ");
-            sql.Append(", KENDO_MENSEKI ");
-            sql.Append(", SHIDO1_MENSEKI ");
-            sql.Append(", SHIDO2_MENSEKI ");
-            sql.Append(", SONOTA_MENSEKI ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO T501_Road_Soryo ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM T501_Road_Soryo ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");

@@ -59,22 +59,23 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KIZON", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHINKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("YOCHI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO", "KIZON", "SHINKI", "YOCHI");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -177,19 +178,28 @@ namespace Kokyosuikei.Entity.Table {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _T603_Bridge_Keihi.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "KANRI_SYUBETSU_CD": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO T603_Bridge_Keihi ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
-            sql.Append(", NENDO ");
-            sql.Append(", KIZON ");
-            sql.Append(", SHINKI ");
-            sql.Append(", YOCHI ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
-            sql.Append(", NENDO ");
-            sql.Append(", KIZON ");
-            sql.Append(", SHINKI ");
-            sql.Append(", YOCHI ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO T603_Bridge_Keihi ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM T603_Bridge_Keihi ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");

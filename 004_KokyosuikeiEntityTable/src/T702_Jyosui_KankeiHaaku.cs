@@ -59,58 +59,29 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("ENCHO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_300", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_1000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_1500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_2000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_2000IJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DOSUIKAN_KEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_300", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_1000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_1500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_2000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_2000IJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SOSUIKAN_KEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_50", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_75", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_100", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_125", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_150", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_200", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_250", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_300", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_350", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_400", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_450", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_550", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_600", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_700", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_800", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_900", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1100", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1200", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1350", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1650", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_1800", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_2000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HAISUIKAN_KEI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "ENCHO", "DOSUIKAN_300", "DOSUIKAN_500", "DOSUIKAN_1000",
+                    "DOSUIKAN_1500", "DOSUIKAN_2000", "DOSUIKAN_2000IJYO", "DOSUIKAN_KEI", "SOSUIKAN_300", "SOSUIKAN_500",
+                    "SOSUIKAN_1000", "SOSUIKAN_1500", "SOSUIKAN_2000", "SOSUIKAN_2000IJYO", "SOSUIKAN_KEI", "HAISUIKAN_50",
+                    "HAISUIKAN_75", "HAISUIKAN_100", "HAISUIKAN_125", "HAISUIKAN_150", "HAISUIKAN_200", "HAISUIKAN_250",
+                    "HAISUIKAN_300", "HAISUIKAN_350", "HAISUIKAN_400", "HAISUIKAN_450", "HAISUIKAN_500", "HAISUIKAN_550",
+                    "HAISUIKAN_600", "HAISUIKAN_700", "HAISUIKAN_800", "HAISUIKAN_900", "HAISUIKAN_1000", "HAISUIKAN_1100",
+                    "HAISUIKAN_1200", "HAISUIKAN_1350", "HAISUIKAN_1500", "HAISUIKAN_1650", "HAISUIKAN_1800", "HAISUIKAN_2000",
+                    "HAISUIKAN_KEI");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -213,93 +184,28 @@ namespace Kokyosuikei.Entity.Table {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _T702_Jyosui_KankeiHaaku.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "KANRI_SYUBETSU_CD": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO T702_Jyosui_KankeiHaaku ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
-            sql.Append(", ENCHO ");
-            sql.Append(", DOSUIKAN_300 ");
-            sql.Append(", DOSUIKAN_500 ");
-            sql.Append(", DOSUIKAN_1000 ");
-            sql.Append(", DOSUIKAN_1500 ");
-            sql.Append(", DOSUIKAN_2000 ");
-            sql.Append(", DOSUIKAN_2000IJYO ");
-            sql.Append(", DOSUIKAN_KEI ");
-            sql.Append(", SOSUIKAN_300 ");
-            sql.Append(", SOSUIKAN_500 ");
-            sql.Append(", SOSUIKAN_1000 ");
-            sql.Append(", SOSUIKAN_1500 ");
-            sql.Append(", SOSUIKAN_2000 ");
-            sql.Append(", SOSUIKAN_2000IJYO ");
-            sql.Append(", SOSUIKAN_KEI ");
-            sql.Append(", HAISUIKAN_50 ");
-            sql.Append(", HAISUIKAN_75 ");
-            sql.Append(", HAISUIKAN_100 ");
-            sql.Append(", HAISUIKAN_125 ");
-            sql.Append(", HAISUIKAN_150 ");
-            sql.Append(", HAISUIKAN_200 ");
-            sql.Append(", HAISUIKAN_250 ");
-            sql.Append(", HAISUIKAN_300 ");
-            sql.Append(", HAISUIKAN_350 ");
-            sql.Append(", HAISUIKAN_400 ");
-            sql.Append(", HAISUIKAN_450 ");
-            sql.Append(", HAISUIKAN_500 ");
-            sql.Append(", HAISUIKAN_550 ");
-            sql.Append(", HAISUIKAN_600 ");
-            sql.Append(", HAISUIKAN_700 ");
-            sql.Append(", HAISUIKAN_800 ");
-            sql.Append(", HAISUIKAN_900 ");
-            sql.Append(", HAISUIKAN_1000 ");
-            sql.Append(", HAISUIKAN_1100 ");
-            sql.Append(", HAISUIKAN_1200 ");
-            sql.Append(", HAISUIKAN_1350 ");
-            sql.Append(", HAISUIKAN_1500 ");
-            sql.Append(", HAISUIKAN_1650 ");
-            sql.Append(", HAISUIKAN_1800 ");
-            sql.Append(", HAISUIKAN_2000 ");
-            sql.Append(", HAISUIKAN_KEI ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
-            sql.Append(", ENCHO ");
-            sql.Append(", DOSUIKAN_300 ");
-            sql.Append(", DOSUIKAN_500 ");
-            sql.Append(", DOSUIKAN_1000 ");
-            sql.Append(", DOSUIKAN_1500 ");
-            sql.Append(", DOSUIKAN_2000 ");
-            sql.Append(", DOSUIKAN_2000IJYO ");
-            sql.Append(", DOSUIKAN_KEI ");
-            sql.Append(", SOSUIKAN_300 ");
-            sql.Append(", SOSUIKAN_500 ");
-            sql.Append(", SOSUIKAN_1000 ");
-            sql.Append(", SOSUIKAN_1500 ");
-            sql.Append(", SOSUIKAN_2000 ");
-            sql.Append(", SOSUIKAN_2000IJYO ");
-            sql.Append(", SOSUIKAN_KEI ");
-            sql.Append(", HAISUIKAN_50 ");
-            sql.Append(", HAISUIKAN_75 ");
-            sql.Append(", HAISUIKAN_100 ");
-            sql.Append(", HAISUIKAN_125 ");
-            sql.Append(", HAISUIKAN_150 ");
-            sql.Append(", HAISUIKAN_200 ");
-            sql.Append(", HAISUIKAN_250 ");
-            sql.Append(", HAISUIKAN_300 ");
-            sql.Append(", HAISUIKAN_350 ");
-            sql.Append(", HAISUIKAN_400 ");
-            sql.Append(", HAISUIKAN_450 ");
-            sql.Append(", HAISUIKAN_500 ");
-            sql.Append(", HAISUIKAN_550 ");
-            sql.Append(", HAISUIKAN_600 ");
-            sql.Append(", HAISUIKAN_700 ");
-            sql.Append(", HAISUIKAN_800 ");
-            sql.Append(", HAISUIKAN_900 ");
-            sql.Append(", HAISUIKAN_1000 ");
-            sql.Append(", HAISUIKAN_1100 ");
-            sql.Append(", HAISUIKAN_1200 ");
-            sql.Append(", HAISUIKAN_1350 ");
-            sql.Append(", HAISUIKAN_1500 ");
-            sql.Append(", HAISUIKAN_1650 ");
-            sql.Append(", HAISUIKAN_1800 ");
-            sql.Append(", HAISUIKAN_2000 ");
-            sql.Append(", HAISUIKAN_KEI ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO T702_Jyosui_KankeiHaaku ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM T702_Jyosui_KankeiHaaku ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");

@@ -59,25 +59,24 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_250", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_500", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_1000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_2000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_3000", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KAKEI_3000IJYO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO", "KAKEI_250", "KAKEI_500", "KAKEI_1000", "KAKEI_2000",
+                    "KAKEI_3000", "KAKEI_3000IJYO");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -185,25 +184,28 @@ namespace Kokyosuikei.Entity.Table {
             CheckEntity();
 
             #region SQL
+            // 複写先のキー、登録・更新項目（処理日時・更新者）以外の列は複写元の値のまま
+            StringBuilder columns = new StringBuilder("JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO");
+            StringBuilder values = new StringBuilder("JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO");
+            foreach (DataColumn column in _T805_Gesui_KankeiNendoHaaku.Columns) {
+                switch (column.ColumnName) {
+                    case "JIGYOSYA_ID": case "KANRI_SYUBETSU_CD": case "CHOSA_NENDO":
+                        continue;
+                    case "TOROKU_DAY": case "KOSIN_DAY":
+                        values.Append(", @SYSDATE");
+                        break;
+                    case "TOROKU_ID": case "KOSIN_ID":
+                        values.Append(", @KOSIN_ID");
+                        break;
+                    default:
+                        values.Append(", " + column.ColumnName);
+                        break;
+                }
+                columns.Append(", " + column.ColumnName);
+            }
             StringBuilder sql = new StringBuilder();
-            sql.Append("INSERT INTO T805_Gesui_KankeiNendoHaaku ( JIGYOSYA_ID, KANRI_SYUBETSU_CD, CHOSA_NENDO ");
-            sql.Append(", NENDO ");
-            sql.Append(", KAKEI_250 ");
-            sql.Append(", KAKEI_500 ");
-            sql.Append(", KAKEI_1000 ");
-            sql.Append(", KAKEI_2000 ");
-            sql.Append(", KAKEI_3000 ");
-            sql.Append(", KAKEI_3000IJYO ");
-            sql.Append(", TOROKU_DAY, TOROKU_ID, KOSIN_DAY, KOSIN_ID ) ");
-            sql.Append("SELECT JIGYOSYA_ID, @TO_KANRI_SYUBETSU_CD, @TO_CHOSA_NENDO ");
-            sql.Append(", NENDO ");
-            sql.Append(", KAKEI_250 ");
-            sql.Append(", KAKEI_500 ");
-            sql.Append(", KAKEI_1000 ");
-            sql.Append(", KAKEI_2000 ");
-            sql.Append(", KAKEI_3000 ");
-            sql.Append(", KAKEI_3000IJYO ");
-            sql.Append(", @SYSDATE, @KOSIN_ID, @SYSDATE, @KOSIN_ID ");
+            sql.AppendFormat("INSERT INTO T805_Gesui_KankeiNendoHaaku ( {0} ) ", columns);
+            sql.AppendFormat("SELECT {0} ", values);
             sql.Append("FROM T805_Gesui_KankeiNendoHaaku ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @FROM_KANRI_SYUBETSU_CD ");

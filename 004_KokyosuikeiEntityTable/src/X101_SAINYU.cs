@@ -59,35 +59,27 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHOZEI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOFUZEI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_IPPAN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHOSAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOKKO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TODOFUKEN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_TOKUTEI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHOZEI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOFUZEI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_IPPAN_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHIHOSAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOKKO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TODOFUKEN_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SONOTA_TOKUTEI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO", "NENDO_BACKCOLOR", "CHIHOZEI_BACKCOLOR", "KOFUZEI_BACKCOLOR",
+                    "SONOTA_IPPAN_BACKCOLOR", "CHIHOSAI_BACKCOLOR", "KOKKO_BACKCOLOR", "TODOFUKEN_BACKCOLOR",
+                    "SONOTA_TOKUTEI_BACKCOLOR", "NENDO_FORECOLOR", "CHIHOZEI_FORECOLOR", "KOFUZEI_FORECOLOR",
+                    "SONOTA_IPPAN_FORECOLOR", "CHIHOSAI_FORECOLOR", "KOKKO_FORECOLOR", "TODOFUKEN_FORECOLOR",
+                    "SONOTA_TOKUTEI_FORECOLOR");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

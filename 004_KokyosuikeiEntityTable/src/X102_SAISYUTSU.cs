@@ -59,39 +59,27 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKEN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("BUKEN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HOSYU_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("FUJYO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HOJYO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TUMITATE_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KURIDASHI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKEN_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("BUKEN_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HOSYU_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("FUJYO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("HOJYO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KEIHI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TUMITATE_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KURIDASHI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO", "NENDO_BACKCOLOR", "JINKEN_BACKCOLOR", "BUKEN_BACKCOLOR",
+                    "HOSYU_BACKCOLOR", "FUJYO_BACKCOLOR", "HOJYO_BACKCOLOR", "KEIHI_BACKCOLOR", "KOSAI_BACKCOLOR",
+                    "TUMITATE_BACKCOLOR", "KURIDASHI_BACKCOLOR", "NENDO_FORECOLOR", "JINKEN_FORECOLOR", "BUKEN_FORECOLOR",
+                    "HOSYU_FORECOLOR", "FUJYO_FORECOLOR", "HOJYO_FORECOLOR", "KEIHI_FORECOLOR", "KOSAI_FORECOLOR",
+                    "TUMITATE_FORECOLOR", "KURIDASHI_FORECOLOR");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

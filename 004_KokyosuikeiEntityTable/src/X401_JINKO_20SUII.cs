@@ -59,27 +59,27 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENREI_KBN", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENREI_KBN_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO_KAKO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO_GENZAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO_MIRAI_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENREI_KBN_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO_KAKO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO_GENZAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO_MIRAI_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO");
+                AddColumns(typeof(string), "NENREI_KBN");
+                AddColumns(typeof(decimal), "NENREI_KBN_BACKCOLOR", "JINKO_KAKO_BACKCOLOR", "JINKO_GENZAI_BACKCOLOR",
+                    "JINKO_MIRAI_BACKCOLOR", "NENREI_KBN_FORECOLOR", "JINKO_KAKO_FORECOLOR", "JINKO_GENZAI_FORECOLOR",
+                    "JINKO_MIRAI_FORECOLOR");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENREI_KBN"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NENREI_KBN"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

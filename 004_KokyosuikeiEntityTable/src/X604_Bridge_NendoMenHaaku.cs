@@ -59,29 +59,25 @@ namespace Kokyosuikei.Entity.Table {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("JIGYOSYA_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KANRI_SYUBETSU_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("CHOSA_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_PC_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_RC_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_KOU_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_SONOTA_BACKCOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("NENDO_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_PC_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_RC_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_KOU_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI_SONOTA_FORECOLOR", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TOROKU_ID", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_DAY", typeof(global::System.DateTime), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KOSIN_ID", typeof(string), null, MappingType.Element));
+                AddColumns(typeof(string), "JIGYOSYA_ID", "KANRI_SYUBETSU_CD");
+                AddColumns(typeof(decimal), "CHOSA_NENDO", "NENDO", "NENDO_BACKCOLOR", "MENSEKI_PC_BACKCOLOR",
+                    "MENSEKI_RC_BACKCOLOR", "MENSEKI_KOU_BACKCOLOR", "MENSEKI_SONOTA_BACKCOLOR", "NENDO_FORECOLOR",
+                    "MENSEKI_PC_FORECOLOR", "MENSEKI_RC_FORECOLOR", "MENSEKI_KOU_FORECOLOR", "MENSEKI_SONOTA_FORECOLOR");
+                AddColumns(typeof(global::System.DateTime), "TOROKU_DAY");
+                AddColumns(typeof(string), "TOROKU_ID");
+                AddColumns(typeof(global::System.DateTime), "KOSIN_DAY");
+                AddColumns(typeof(string), "KOSIN_ID");
                 this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { base.Columns["JIGYOSYA_ID"], base.Columns["KANRI_SYUBETSU_CD"], base.Columns["CHOSA_NENDO"], base.Columns["NENDO"] }, true));
                 base.Columns["JIGYOSYA_ID"].AllowDBNull = false;
                 base.Columns["KANRI_SYUBETSU_CD"].AllowDBNull = false;
                 base.Columns["CHOSA_NENDO"].AllowDBNull = false;
                 base.Columns["NENDO"].AllowDBNull = false;
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

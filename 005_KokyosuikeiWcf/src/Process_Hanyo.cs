@@ -1211,19 +1211,19 @@ namespace Kokyosuikei.Wcf
 
         #region 更新年数
         /// <summary>
-        /// 公共施設の大規模改修の更新年数（大規模更新・修繕間隔。整数の年数で、設定値の小数桁は年度に持ち込まない）を取得する
+        /// 公共施設の大規模改修の更新年数（大規模更新・修繕間隔）を取得する
         /// </summary>
         private decimal GetDaikiboKoshinNensu()
         {
-            return decimal.Truncate(GetHanyo_DaikiboKankaku());
+            return GetHanyo_DaikiboKankaku();
         }
 
         /// <summary>
-        /// 公共施設の建替えの更新年数（建替間隔。整数の年数）を取得し、建替基準年数・建替間隔From/Toに保持する
+        /// 公共施設の建替えの更新年数（建替間隔）を取得し、建替基準年数・建替間隔From/Toに保持する
         /// </summary>
         private decimal GetTatekaeKoshinNensu()
         {
-            tatekaeKijyunNensu = decimal.Truncate(GetHanyo_TatekaeKankaku());
+            tatekaeKijyunNensu = GetHanyo_TatekaeKankaku();
             GetHanyo_TatekaeKankaku(ref tatekaeKankakuFrom, ref tatekaeKankakuTo);
 
             return tatekaeKijyunNensu;

@@ -70,14 +70,14 @@ namespace Kokyosuikei.Entity.Work {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("DAIBUNRUI_CD", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHISETSU_NAME", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TATEMONO", typeof(string), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KENCHIKU_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIKIBO_NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("MENSEKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("TATEKAE_TANKA", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("DAIKIBO_TANKA", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(string), "DAIBUNRUI_CD", "SHISETSU_NAME", "TATEMONO");
+                AddColumns(typeof(decimal), "KENCHIKU_NENDO", "DAIKIBO_NENDO", "MENSEKI", "TATEKAE_TANKA", "DAIKIBO_TANKA");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
@@ -135,12 +135,13 @@ namespace Kokyosuikei.Entity.Work {
         }
 
         /// <summary>
-        /// 公共施設（プラント以外）の建物ごとのデータ（更新費用試算用。建替・大規模改修の単価付き）を取得する。
+        /// 公共施設（プラント以外。上水道・下水道事業会計（201・301）の施設は、上水道・下水道の更新費用で試算するので除く）の
+        /// 建物ごとのデータ（更新費用試算用。建替・大規模改修の単価付き）を取得する。
         /// </summary>
         /// <param name="syokanka">所管課（空のときは全て）</param>
         /// <param name="isUchiwake">施設名称・建物を取得するか（false のときは NULL）</param>
         public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo, string syokanka, bool isUchiwake) {
-            return Fill(jigyosyaID, kanriSyubetsuCD, chosaNendo, isUchiwake, string.Empty, string.Empty, syokanka);
+            return FillHaaku(jigyosyaID, kanriSyubetsuCD, chosaNendo, false, isUchiwake, string.Empty, string.Empty, syokanka, true);
         }
 
         /// <summary>
@@ -151,7 +152,7 @@ namespace Kokyosuikei.Entity.Work {
         /// <param name="daibunruiCD">大分類コード（空のときは全て）</param>
         /// <param name="syokanka">所管課（空のときは全て）</param>
         public int Fill(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo, bool isUchiwake, string kaikeiCD, string daibunruiCD, string syokanka) {
-            return FillHaaku(jigyosyaID, kanriSyubetsuCD, chosaNendo, false, isUchiwake, kaikeiCD, daibunruiCD, syokanka);
+            return FillHaaku(jigyosyaID, kanriSyubetsuCD, chosaNendo, false, isUchiwake, kaikeiCD, daibunruiCD, syokanka, false);
         }
 
         /// <summary>
@@ -160,11 +161,11 @@ namespace Kokyosuikei.Entity.Work {
         /// <param name="kaikeiCD">会計コード（空のときは全て）</param>
         /// <param name="daibunruiCD">大分類コード（空のときは全て）</param>
         public int FillFromPlant(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo, string kaikeiCD, string daibunruiCD) {
-            return FillHaaku(jigyosyaID, kanriSyubetsuCD, chosaNendo, true, true, kaikeiCD, daibunruiCD, string.Empty);
+            return FillHaaku(jigyosyaID, kanriSyubetsuCD, chosaNendo, true, true, kaikeiCD, daibunruiCD, string.Empty, false);
         }
 
         /// <summary>建物ごとのデータ（プラントまたはプラント以外）を取得する。条件の文字列が空のときはその条件で絞らない。</summary>
-        private int FillHaaku(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo, bool isPlant, bool isUchiwake, string kaikeiCD, string daibunruiCD, string syokanka) {
+        private int FillHaaku(string jigyosyaID, string kanriSyubetsuCD, decimal chosaNendo, bool isPlant, bool isUchiwake, string kaikeiCD, string daibunruiCD, string syokanka, bool isKokyo) {
             CheckEntity();
 
             #region SQL
@@ -191,6 +192,9 @@ namespace Kokyosuikei.Entity.Work {
                 sql.Append("AND   H.PLANT = '1' ");
             } else {
                 sql.Append("AND   (H.PLANT IS NULL OR H.PLANT <> '1') ");
+            }
+            if (isKokyo) {
+                sql.Append("AND   COALESCE(H.KAIKEI_CD, '') NOT IN ('201', '301') ");
             }
             if (!string.IsNullOrEmpty(kaikeiCD)) {
                 sql.Append("AND   H.KAIKEI_CD = @KAIKEI_CD ");

@@ -59,8 +59,13 @@ namespace Kokyosuikei.Entity.Work {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("JINKO", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "NENDO", "JINKO");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {

@@ -59,10 +59,13 @@ namespace Kokyosuikei.Entity.Work {
             }
 
             private void InitClass() {
-                base.Columns.Add(new DataColumn("NENDO", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("KIZON", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("SHINKI", typeof(decimal), null, MappingType.Element));
-                base.Columns.Add(new DataColumn("YOCHI", typeof(decimal), null, MappingType.Element));
+                AddColumns(typeof(decimal), "NENDO", "KIZON", "SHINKI", "YOCHI");
+            }
+
+            private void AddColumns(Type type, params string[] names) {
+                foreach (string name in names) {
+                    base.Columns.Add(new DataColumn(name, type, null, MappingType.Element));
+                }
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) {
