@@ -1230,56 +1230,44 @@ namespace Kokyosuikei.Wcf
         }
 
         /// <summary>
-        /// 上水道管路の更新年数（平均単価コード「301」の年数）を取得する。未登録の場合は 0
+        /// 上水道管路の更新年数（平均単価コード「301」の年数）を取得する
         /// </summary>
         private decimal GetJyosuidoKoshinNensu()
         {
-            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "301");
-
-            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
-            {
-                return 0;
-            }
-
-            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+            return GetHeikinTankaNensu("301");
         }
 
         /// <summary>
-        /// 下水道管路（管種別）の更新年数（平均単価コード「402」の年数）を取得する。未登録の場合は 0
+        /// 下水道管路（管種別）の更新年数（平均単価コード「402」の年数）を取得する
         /// </summary>
         private decimal GetGesuidoKansyuKoshinNensu()
         {
-            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "402");
-
-            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
-            {
-                return 0;
-            }
-
-            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+            return GetHeikinTankaNensu("402");
         }
 
         /// <summary>
-        /// 下水道管路（管径別）の更新年数（平均単価コード「403」の年数）を取得する。未登録の場合は 0
+        /// 下水道管路（管径別）の更新年数（平均単価コード「403」の年数）を取得する
         /// </summary>
         private decimal GetGesuidoKankeiKoshinNensu()
         {
-            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "403");
-
-            if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
-            {
-                return 0;
-            }
-
-            return NullToNumber(ds._M04_HEIKIN_TANKA[0]["NENSU"]);
+            return GetHeikinTankaNensu("403");
         }
 
         /// <summary>
-        /// 橋梁の更新年数（平均単価コード「201」の年数）を取得する。未登録の場合は 0
+        /// 橋梁の更新年数（平均単価コード「201」の年数）を取得する
         /// </summary>
         private decimal GetBridgeKoshinNensu()
         {
-            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, "201");
+            return GetHeikinTankaNensu("201");
+        }
+
+        /// <summary>
+        /// 平均単価コードの年数（調査年度分）を取得する。未登録の場合は 0
+        /// </summary>
+        /// <param name="heikinTankaCode">平均単価コード</param>
+        private decimal GetHeikinTankaNensu(string heikinTankaCode)
+        {
+            M04_HEIKIN_TANKA ds = GetHeikinTankaData(chosaNendo, heikinTankaCode);
 
             if ((ds == null) || (ds._M04_HEIKIN_TANKA.Count == 0))
             {

@@ -9,6 +9,8 @@ using Xunit;
 namespace Kokyosuikei.Tests
 {
     /// <summary>007 Utility: input checks, messages, Japanese era, MAC/IP.</summary>
+    // Wareki's era table is static and Process registers its eras in it: run beside the Process tests, not at the same time.
+    [Collection("Process")]
     public class UtilityTests
     {
         [Fact]
