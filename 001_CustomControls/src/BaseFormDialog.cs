@@ -599,7 +599,7 @@ namespace CustomControls
         private void FunctionClick(KeyEventArgs e)
         {
             //ダイアログ表示中の時
-            if (this.OwnedForms.Length > 0)
+            if (Array.Exists(this.OwnedForms, f => f.Visible))
             {
                 // While this dialog owns an open form, function keys are not acted on here.
                 return;

@@ -111,6 +111,16 @@ namespace Kokyosuikei.Tests
                 f.Key(Keys.F3);
                 f.Key(Keys.F5);
                 Assert.Equal(new[] { FunctionKeyID.F1, FunctionKeyID.ShiftF3, FunctionKeyID.F12 }, f.Clicked.ToArray());
+
+                // Mono keeps a closed message box among the owned forms, hidden: the keys must work again.
+                using (var owned = new Form { Owner = f, ShowInTaskbar = false })
+                {
+                    owned.Show();
+                    f.Key(Keys.F1);
+                    owned.Hide();
+                    f.Key(Keys.F12);
+                }
+                Assert.Equal(new[] { FunctionKeyID.F1, FunctionKeyID.ShiftF3, FunctionKeyID.F12, FunctionKeyID.F12 }, f.Clicked.ToArray());
             });
         }
 
