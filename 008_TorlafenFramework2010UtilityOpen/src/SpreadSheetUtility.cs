@@ -847,9 +847,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             {
                 foreach (DefinedName child in definedNames.Elements<DefinedName>().ToList())
                 {
-                    // Plain substring match. A name on a sheet whose name ends with this one, or a
-                    // quoted reference like 'Sheet 1'!, is handled differently than expected.
-                    if (child.Text.Contains(sheetName + "!"))
+                    // Substring match with the quotes of a name like 'Sheet 1'! stripped. A name on
+                    // a sheet whose name ends with this one is removed as well.
+                    if (child.Text.Replace("'", "").Contains(sheetName + "!"))
                         child.Remove();
                 }
             }
@@ -858,7 +858,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             CalculationChainPart calculationChainPart = workbookPart.CalculationChainPart;
             if (calculationChainPart != null)
             {
-                var cachedFormulas = calculationChainPart.CalculationChain.Descendants<CalculationCell>().Where(c => (int)c.SheetId == Sheetid).ToList();
+                // A calc cell with no i attribute keeps the sheet id of the entry before it.
+                int sId = 0;
+                var cachedFormulas = calculationChainPart.CalculationChain.Descendants<CalculationCell>().Where(c => (sId = c.SheetId != null ? c.SheetId.Value : sId) == Sheetid).ToList();
                 foreach (CalculationCell cell in cachedFormulas)
                 {
                     cell.Remove();
@@ -1195,19 +1197,18 @@ namespace Torlafen.Framework2010.Utility.OpenXml
         }
 
         /// <summary>
-        /// Moves every reference at or after moveRow by destRowFrom minus rowIndex. Each reference
-        /// is rewritten once, in place. Sheet-name text that looks like a reference is moved as
-        /// well.
+        /// Moves every reference at or after moveRow by destRowFrom minus rowIndex. Each reference,
+        /// relative or with $, is rewritten once, in place; a name followed by "(" is a function
+        /// and stays. Sheet-name text that looks like a reference is moved as well.
         /// </summary>
         private static string ChangeCellFormula(string cellFormula, uint rowIndex, uint destRowFrom, uint moveRow)
         {
-            Regex reg = new Regex(@"[A-Za-z]+\d+");
+            Regex reg = new Regex(@"(\$?[A-Za-z]+\$?)(\d+)(?![\d(])");
             return reg.Replace(cellFormula, data =>
             {
-                string ColumnName = GetColumnName(data.Value);
-                uint oldRow = GetRowIndex(data.Value);
+                uint oldRow = uint.Parse(data.Groups[2].Value);
                 if (oldRow >= moveRow)
-                    return string.Format("{0}{1}", ColumnName, (oldRow + (destRowFrom - rowIndex)).ToString());
+                    return data.Groups[1].Value + (oldRow + (destRowFrom - rowIndex)).ToString();
                 return data.Value;
             });
         }

@@ -81,7 +81,8 @@ namespace Kokyosuikei.Tests
 
             Assert.Equal("B3+B4", Read(outFile, "S", (wb, ws) => Formula(ws, "C3")));
             Assert.Equal("B5*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D5")));
-            Assert.Equal("Title=S!$B$1,List=S!$B$3,Range=S!$B$3:$B$21,Num=S!$E$3,Six=S!$B$7", Read(outFile, "S", Names));
+            Assert.Equal("SUM($B$1:$B$5)+LOG10(B5)", Read(outFile, "S", (wb, ws) => Formula(ws, "C7")));
+            Assert.Equal("Title=S!$B$1,List=S!$B$3,Range=S!$B$3:$B$21,Num=S!$E$3,Six=S!$B$7,Memo='メモ 1'!$B$2", Read(outFile, "S", Names));
             Assert.Equal("Top:0-0,Two:2-2,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
         }
 
@@ -97,7 +98,7 @@ namespace Kokyosuikei.Tests
             // A15: A14 was pushed down by the inserted row; the constant 4 is not a row.
             Assert.Equal("B4*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D4")));
             Assert.Equal("B6*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D6")));
-            Assert.Equal("Title=S!$B$1,List=S!$B$2,Range=S!$B$2:$B$20,Num=S!$E$2,Six=S!$B$7", Read(outFile, "S", Names));
+            Assert.Equal("Title=S!$B$1,List=S!$B$2,Range=S!$B$2:$B$20,Num=S!$E$2,Six=S!$B$7,Memo='メモ 1'!$B$2", Read(outFile, "S", Names));
             Assert.Equal("Top:0-0,Two:1-1,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
         }
 
@@ -141,14 +142,18 @@ namespace Kokyosuikei.Tests
             _u.SetCellValue("S2", "B", 2u, "changed", CellValues.String);
             _u.ChangeSheetName("S2", "Copy");
             _u.HideSheet("Copy");
-            Assert.Equal(2, _u.GetSheetCount());
+            _u.CopySheet("S", "メモ 1");
+            Assert.Equal(3, _u.GetSheetCount());
             Assert.Equal("2", _u.GetCellValue("S", "B", 2u));
             Assert.Equal("changed", _u.GetCellValue("Copy", "B", 2u));
 
+            // S's calculation chain gives i on its first entry only, as Excel writes it; Memo quotes its sheet.
             _u.DeleteSheet("S");
+            _u.DeleteSheet("メモ 1");
             Assert.Equal(1, _u.GetSheetCount());
             Assert.Equal(string.Empty, _u.GetCellValue("Title"));
             _u.Dispose();
+            Assert.Equal(string.Empty, Read(outFile, "Copy", Names));
             Assert.Equal("Copy:Hidden", Read(outFile, "Copy", (wb, ws) =>
                 string.Join(",", wb.Workbook.Sheets.Elements<Sheet>().Select(s => s.Name + ":" + s.State?.Value))));
         }
@@ -181,8 +186,8 @@ namespace Kokyosuikei.Tests
             string.Join(",", ws.DrawingsPart.WorksheetDrawing.Elements<DDRI.TwoCellAnchor>().Select(a =>
                 a.Descendants<DDRI.NonVisualDrawingProperties>().First().Name + ":" + a.FromMarker.RowId.Text + "-" + a.ToMarker.RowId.Text));
 
-        // Sheet S: A1 shared string, B1..B6 values, C2 and D4 formulas, E2/E3 right-aligned (style 1),
-        // five defined names and five shapes (two named "Dup"); style 0 is left-aligned.
+        // Sheet S: A1 shared string, B1..B6 values, C2, D4 and C6 formulas in a calculation chain, E2/E3
+        // right-aligned (style 1), six defined names and five shapes (two named "Dup"); style 0 is left-aligned.
         private static void BuildTemplate(string path)
         {
             using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
@@ -198,13 +203,15 @@ namespace Kokyosuikei.Tests
                     new Row(C("B2", "2"), C("C2", "5", "B2+B3"), C("E2", "1.5", null, 1)) { RowIndex = 2 },
                     new Row(C("B3", "3"), C("E3", "2.5", null, 1)) { RowIndex = 3 },
                     new Row(C("B4", "4"), C("D4", "16", "B4*4+A14")) { RowIndex = 4 },
-                    new Row(C("B6", "six")) { RowIndex = 6 }));
+                    new Row(C("B6", "six"), C("C6", "0", "SUM($B$1:$B$4)+LOG10(B4)")) { RowIndex = 6 }));
                 var dp = ws.AddNewPart<DrawingsPart>();
                 dp.WorksheetDrawing = new DDRI.WorksheetDrawing(Shape("Top", 0), Shape("Two", 1), Shape("Six", 5), Shape("Dup", 9), Shape("Dup", 10));
                 ws.Worksheet.Append(new Drawing { Id = ws.GetIdOfPart(dp) });
                 wb.Workbook = new Workbook(new Sheets(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "S" }),
-                    new DefinedNames(new[] { "Title=S!$B$1", "List=S!$B$2", "Range=S!$B$2:$B$20", "Num=S!$E$2", "Six=S!$B$6" }
+                    new DefinedNames(new[] { "Title=S!$B$1", "List=S!$B$2", "Range=S!$B$2:$B$20", "Num=S!$E$2", "Six=S!$B$6", "Memo='メモ 1'!$B$2" }
                         .Select(s => new DefinedName(s.Split('=')[1]) { Name = s.Split('=')[0] })));
+                wb.AddNewPart<CalculationChainPart>().CalculationChain = new CalculationChain(
+                    new CalculationCell { CellReference = "C2", SheetId = 1 }, new CalculationCell { CellReference = "D4" }, new CalculationCell { CellReference = "C6" });
             }
         }
 
