@@ -185,6 +185,8 @@ namespace Kokyosuikei.Entity.Master {
             sql.Append("FROM M03_TANKA ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            // 複写先の調査年度に既にある行は複写しない
+            sql.Append("AND   NOT EXISTS ( SELECT * FROM M03_TANKA TO_ROW WHERE TO_ROW.JIGYOSYA_ID = M03_TANKA.JIGYOSYA_ID AND TO_ROW.CHOSA_NENDO = @TO_CHOSA_NENDO AND TO_ROW.DAIBUNRUI_CD = M03_TANKA.DAIBUNRUI_CD ) ");
             #endregion SQL
 
             #region パラメータ

@@ -190,6 +190,8 @@ namespace Kokyosuikei.Entity.Master {
             sql.Append("FROM M05_HEIKIN_TANKA_JYOSUI ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            // 複写先の調査年度に既にある行は複写しない
+            sql.Append("AND   NOT EXISTS ( SELECT * FROM M05_HEIKIN_TANKA_JYOSUI TO_ROW WHERE TO_ROW.JIGYOSYA_ID = M05_HEIKIN_TANKA_JYOSUI.JIGYOSYA_ID AND TO_ROW.CHOSA_NENDO = @TO_CHOSA_NENDO ) ");
             #endregion SQL
 
             #region パラメータ

@@ -185,6 +185,8 @@ namespace Kokyosuikei.Entity.Master {
             sql.Append("FROM M08_HEIKIN_TANKA_BRIDGE ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            // 複写先の調査年度に既にある行は複写しない
+            sql.Append("AND   NOT EXISTS ( SELECT * FROM M08_HEIKIN_TANKA_BRIDGE TO_ROW WHERE TO_ROW.JIGYOSYA_ID = M08_HEIKIN_TANKA_BRIDGE.JIGYOSYA_ID AND TO_ROW.CHOSA_NENDO = @TO_CHOSA_NENDO ) ");
             #endregion SQL
 
             #region パラメータ

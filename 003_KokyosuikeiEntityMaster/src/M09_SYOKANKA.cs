@@ -162,6 +162,8 @@ namespace Kokyosuikei.Entity.Master {
             sql.Append("FROM M09_SYOKANKA ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   CHOSA_NENDO = @FROM_CHOSA_NENDO ");
+            // 複写先の調査年度に既にある行は複写しない
+            sql.Append("AND   NOT EXISTS ( SELECT * FROM M09_SYOKANKA TO_ROW WHERE TO_ROW.JIGYOSYA_ID = M09_SYOKANKA.JIGYOSYA_ID AND TO_ROW.CHOSA_NENDO = @TO_CHOSA_NENDO AND TO_ROW.SYOKANKA_CD = M09_SYOKANKA.SYOKANKA_CD ) ");
             #endregion SQL
 
             #region パラメータ

@@ -21,7 +21,7 @@ namespace Kokyosuikei.Example
             Process.chosaNendo = 2020;
             Process process = new Process();
 
-            // unit prices of the survey year from the templates (Fatal once they already exist)
+            // unit prices of the survey year from the templates (rows the year already holds are kept; a second run adds nothing)
             Console.WriteLine("UpdateTankaAllData: " + process.UpdateTankaAllData(2020, "EXAMPLE"));
 
             // the road area sheet: one row per operator, type and year

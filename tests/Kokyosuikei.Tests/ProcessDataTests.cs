@@ -351,6 +351,31 @@ namespace Kokyosuikei.Tests
         }
 
         [Fact]
+        public void YearEndCarriesEachManagementTypeOfTheOperator()
+        {
+            string[] copied = Tables.Where(t => t[0] == 'T' || t.StartsWith("M0")).ToArray();
+            Clean("AND CHOSA_NENDO = 2021", copied);
+            try
+            {
+                Saved(p.UpdateRoadKeihiData(Add(p.GetRoadKeihiData(Nendo), "NENDO", 2018m, "KIZON", 10m), new X502_Road_Keihi(), "T_SRC"));
+                Process.kanriSyubetsuID = "002";
+                Saved(p.UpdateRoadKeihiData(Add(p.GetRoadKeihiData(Nendo), "KANRI_SYUBETSU_CD", "002", "NENDO", 2018m, "KIZON", 20m), new X502_Road_Keihi(), "T_SRC"));
+                // the unit prices of 2021 come with the first; the second keeps them
+                Saved(p.UpdateAllData(Kanri, Nendo, Kanri, 2021, K));
+                Saved(p.UpdateAllData("002", Nendo, "002", 2021, K));
+                Has(p.GetRoadKeihiData(2021), "KIZON", 20m);
+                Process.kanriSyubetsuID = Kanri;
+                Has(p.GetRoadKeihiData(2021), "KIZON", 10m);
+                Assert.Equal(15L, Sql("M03_TANKA", "CHOSA_NENDO = 2021"));
+            }
+            finally
+            {
+                UseContext();
+                Clean("AND CHOSA_NENDO = 2021", copied);
+            }
+        }
+
+        [Fact]
         public void ImportReplacesTheOperatorsRowsAndFormats()
         {
             Saved(p.UpdateRoadKeihiData(Add(p.GetRoadKeihiData(Nendo), "NENDO", 2015m, "KIZON", 1m),
