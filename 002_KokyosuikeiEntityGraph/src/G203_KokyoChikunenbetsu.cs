@@ -3,6 +3,7 @@ namespace Kokyosuikei.Entity.Graph {
     using System.Collections.Generic;
     using System.Data;
     using System.Data.Common;
+    using System.Linq;
     using System.Text;
     using System.Text.RegularExpressions;
     using log4net;
@@ -204,6 +205,7 @@ namespace Kokyosuikei.Entity.Graph {
                 sql.Append("AND   J.CHOSA_NENDO = H.CHOSA_NENDO ");
                 sql.Append("AND   J.NENDO = " + nendo + " ");
             }
+            int whereStart = sql.Length;
             sql.Append("WHERE H.JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   H.KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
             sql.Append("AND   H.CHOSA_NENDO = @CHOSA_NENDO ");
@@ -221,8 +223,15 @@ namespace Kokyosuikei.Entity.Graph {
             if (isUchiwake) {
                 sql.Append("ORDER BY H.DAIBUNRUI_CD, " + nendo + ", H.NO");
             } else {
+                string where = sql.ToString(whereStart, sql.Length - whereStart);
                 sql.Append("GROUP BY " + nendo + ", J.JINKO ");
-                sql.Append("ORDER BY " + nendo);
+                // 建物のない年度（グラフの年度の範囲）の人口
+                sql.Append("UNION ALL SELECT J.NENDO" + string.Concat(Enumerable.Repeat(", NULL", daiBunruiCDs.Count + 1)) + ", J.JINKO ");
+                sql.Append("FROM T301_JINKO J ");
+                sql.Append("WHERE J.JIGYOSYA_ID = @JIGYOSYA_ID AND J.KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD AND J.CHOSA_NENDO = @CHOSA_NENDO ");
+                sql.Append("AND   J.NENDO >= @KISO_NENDO AND J.NENDO < @CHOSA_NENDO ");
+                sql.Append("AND   J.NENDO NOT IN (SELECT " + nendo + " FROM T201_KOKYO_HAAKU H " + where + ") ");
+                sql.Append("ORDER BY KENCHIKU_NENDO");
             }
             #endregion SQL
 

@@ -126,6 +126,8 @@ namespace Kokyosuikei.Entity.Graph {
                 throw ene;
             }
         }
+        /// <summary>年度別グラフの最初の年度（これより前の年度はこの年度にまとめる）</summary>
+        private const decimal KISO_NENDO = 1950;
         /// <summary>パラメータを作成する。</summary>
         private DbParameter CreateParameter(string name, object value) {
             DbParameter parameter = _entity.CreateParameter();
@@ -140,12 +142,14 @@ namespace Kokyosuikei.Entity.Graph {
 
             #region SQL
             StringBuilder sql = new StringBuilder();
-            sql.Append("SELECT CHOSA_NENDO, NENDO ");
-            sql.Append(", HONSU_PC, HONSU_RC, HONSU_KOU, HONSU_SONOTA ");
+            // グラフの最初の年度（～昭和25年）より前は、最初の年度にまとめる
+            sql.Append("SELECT CHOSA_NENDO, GREATEST(NENDO, @KISO_NENDO) AS NENDO ");
+            sql.Append(", SUM(HONSU_PC) AS HONSU_PC, SUM(HONSU_RC) AS HONSU_RC, SUM(HONSU_KOU) AS HONSU_KOU, SUM(HONSU_SONOTA) AS HONSU_SONOTA ");
             sql.Append("FROM T602_Bridge_NendoHaaku ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
             sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("GROUP BY CHOSA_NENDO, GREATEST(NENDO, @KISO_NENDO) ");
             sql.Append("ORDER BY NENDO");
             #endregion SQL
 
@@ -157,6 +161,8 @@ namespace Kokyosuikei.Entity.Graph {
             parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
             // 調査年度
             parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            // 最初の年度
+            parameters.Add(CreateParameter("@KISO_NENDO", KISO_NENDO));
             #endregion パラメータ
 
             this.Clear();

@@ -126,6 +126,8 @@ namespace Kokyosuikei.Entity.Graph {
                 throw ene;
             }
         }
+        /// <summary>年度別グラフの最初の年度（これより前の年度はこの年度にまとめる）</summary>
+        private const decimal KISO_NENDO = 1950;
         /// <summary>パラメータを作成する。</summary>
         private DbParameter CreateParameter(string name, object value) {
             DbParameter parameter = _entity.CreateParameter();
@@ -140,25 +142,27 @@ namespace Kokyosuikei.Entity.Graph {
 
             #region SQL
             StringBuilder sql = new StringBuilder();
-            sql.Append("SELECT CHOSA_NENDO, NENDO ");
+            // グラフの最初の年度（～昭和25年）より前は、最初の年度にまとめる
+            sql.Append("SELECT CHOSA_NENDO, GREATEST(NENDO, @KISO_NENDO) AS NENDO ");
             // 導水管（口径別の合計。NULLは0として加算）
-            sql.Append(",   COALESCE(DOSUIKAN_300, 0) + COALESCE(DOSUIKAN_500, 0) + COALESCE(DOSUIKAN_1000, 0) ");
-            sql.Append("  + COALESCE(DOSUIKAN_1500, 0) + COALESCE(DOSUIKAN_2000, 0) + COALESCE(DOSUIKAN_2000IJYO, 0) AS VALUE_DOSUIKAN ");
+            sql.Append(",   SUM(COALESCE(DOSUIKAN_300, 0) + COALESCE(DOSUIKAN_500, 0) + COALESCE(DOSUIKAN_1000, 0) ");
+            sql.Append("  + COALESCE(DOSUIKAN_1500, 0) + COALESCE(DOSUIKAN_2000, 0) + COALESCE(DOSUIKAN_2000IJYO, 0)) AS VALUE_DOSUIKAN ");
             // 送水管（口径別の合計。NULLは0として加算）
-            sql.Append(",   COALESCE(SOSUIKAN_300, 0) + COALESCE(SOSUIKAN_500, 0) + COALESCE(SOSUIKAN_1000, 0) ");
-            sql.Append("  + COALESCE(SOSUIKAN_1500, 0) + COALESCE(SOSUIKAN_2000, 0) + COALESCE(SOSUIKAN_2000IJYO, 0) AS VALUE_SOSUIKAN ");
+            sql.Append(",   SUM(COALESCE(SOSUIKAN_300, 0) + COALESCE(SOSUIKAN_500, 0) + COALESCE(SOSUIKAN_1000, 0) ");
+            sql.Append("  + COALESCE(SOSUIKAN_1500, 0) + COALESCE(SOSUIKAN_2000, 0) + COALESCE(SOSUIKAN_2000IJYO, 0)) AS VALUE_SOSUIKAN ");
             // 配水管（口径別の合計。NULLは0として加算）
-            sql.Append(",   COALESCE(HAISUIKAN_50, 0) + COALESCE(HAISUIKAN_75, 0) + COALESCE(HAISUIKAN_100, 0) + COALESCE(HAISUIKAN_125, 0) ");
+            sql.Append(",   SUM(COALESCE(HAISUIKAN_50, 0) + COALESCE(HAISUIKAN_75, 0) + COALESCE(HAISUIKAN_100, 0) + COALESCE(HAISUIKAN_125, 0) ");
             sql.Append("  + COALESCE(HAISUIKAN_150, 0) + COALESCE(HAISUIKAN_200, 0) + COALESCE(HAISUIKAN_250, 0) + COALESCE(HAISUIKAN_300, 0) ");
             sql.Append("  + COALESCE(HAISUIKAN_350, 0) + COALESCE(HAISUIKAN_400, 0) + COALESCE(HAISUIKAN_450, 0) + COALESCE(HAISUIKAN_500, 0) ");
             sql.Append("  + COALESCE(HAISUIKAN_550, 0) + COALESCE(HAISUIKAN_600, 0) + COALESCE(HAISUIKAN_700, 0) + COALESCE(HAISUIKAN_800, 0) ");
             sql.Append("  + COALESCE(HAISUIKAN_900, 0) + COALESCE(HAISUIKAN_1000, 0) + COALESCE(HAISUIKAN_1100, 0) + COALESCE(HAISUIKAN_1200, 0) ");
             sql.Append("  + COALESCE(HAISUIKAN_1350, 0) + COALESCE(HAISUIKAN_1500, 0) + COALESCE(HAISUIKAN_1650, 0) + COALESCE(HAISUIKAN_1800, 0) ");
-            sql.Append("  + COALESCE(HAISUIKAN_2000, 0) AS VALUE_HAISUIKAN ");
+            sql.Append("  + COALESCE(HAISUIKAN_2000, 0)) AS VALUE_HAISUIKAN ");
             sql.Append("FROM T703_Jyosui_KankeiNendoHaaku ");
             sql.Append("WHERE JIGYOSYA_ID = @JIGYOSYA_ID ");
             sql.Append("AND   KANRI_SYUBETSU_CD = @KANRI_SYUBETSU_CD ");
             sql.Append("AND   CHOSA_NENDO = @CHOSA_NENDO ");
+            sql.Append("GROUP BY CHOSA_NENDO, GREATEST(NENDO, @KISO_NENDO) ");
             sql.Append("ORDER BY NENDO");
             #endregion SQL
 
@@ -170,6 +174,8 @@ namespace Kokyosuikei.Entity.Graph {
             parameters.Add(CreateParameter("@KANRI_SYUBETSU_CD", kanriSyubetsuCD));
             // 調査年度
             parameters.Add(CreateParameter("@CHOSA_NENDO", chosaNendo));
+            // 最初の年度
+            parameters.Add(CreateParameter("@KISO_NENDO", KISO_NENDO));
             #endregion パラメータ
 
             this.Clear();

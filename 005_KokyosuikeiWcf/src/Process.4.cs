@@ -766,7 +766,7 @@ namespace Kokyosuikei.Wcf
 
             string[,] columns = new string[,] {
                 { "VALUE_KAKO", "JINKO_KAKO" }, { "VALUE_GENZAI", "JINKO_GENZAI" }, { "VALUE_GENZAI_2", "JINKO_GENZAI" },
-                { "VALUE_MIRAI", "JINKO_MIRAI" }, { "VALUE_MIN_KAKO_GENZAI", "MIN_KAKO_GENZAI" }, { "VALUE_MIN_GENZAI_MIRAI", "MIN_GENZAI_MIRAI" } };
+                { "VALUE_MIRAI", "JINKO_MIRAI" } };
 
             for (int age = 1; age < kankaku; age++)
             {
@@ -778,6 +778,9 @@ namespace Kokyosuikei.Wcf
                     decimal to = NullToNumber(nextRows[0][columns[i, 1]]);
                     row[columns[i, 0]] = from + (to - from) * age / kankaku;
                 }
+                // 最小値は、補間した2本の線の小さい方
+                row["VALUE_MIN_KAKO_GENZAI"] = Math.Min((decimal)row["VALUE_KAKO"], (decimal)row["VALUE_GENZAI"]);
+                row["VALUE_MIN_GENZAI_MIRAI"] = Math.Min((decimal)row["VALUE_GENZAI"], (decimal)row["VALUE_MIRAI"]);
                 dt.Rows.Add(row);
             }
         }

@@ -868,10 +868,10 @@ namespace Kokyosuikei.Wcf
             // 累積
             G203_KokyoChikunenbetsu graphDS = this.GetKokyoChikunenbetsuGraphData(kanriSyubetsuID, chosaNendo, daiBunruiDS, selectTaishin, true);
 
-            // 累積金額を計算する
-            for (int i = 1; i < graphDS._G203_KokyoChikunenbetsu.Count; i++)
+            // 累積金額を計算する（最初の行は値のない行に足す）
+            for (int i = 0; i < graphDS._G203_KokyoChikunenbetsu.Count; i++)
             {
-                G203_KokyoChikunenbetsu.G203_KokyoChikunenbetsuRow lastRow = graphDS._G203_KokyoChikunenbetsu[i - 1];
+                G203_KokyoChikunenbetsu.G203_KokyoChikunenbetsuRow lastRow = i > 0 ? graphDS._G203_KokyoChikunenbetsu[i - 1] : graphDS._G203_KokyoChikunenbetsu.NewG203_KokyoChikunenbetsuRow();
                 G203_KokyoChikunenbetsu.G203_KokyoChikunenbetsuRow nowRow = graphDS._G203_KokyoChikunenbetsu[i];
 
                 foreach (M91_HANYO.M91_HANYORow row in daiBunruiDS._M91_HANYO)
@@ -892,9 +892,9 @@ namespace Kokyosuikei.Wcf
                 }
                 else
                 {
-                    // VALUE_JINKO on each row is replaced by the running GOKEI divided by that
-                    // row's own population. The first row is never divided, because the loop
-                    // starts at 1. The division is skipped when the population is zero.
+                    // VALUE_JINKO on each row, the first included, is replaced by the running GOKEI
+                    // divided by that row's own population. The division is skipped when the
+                    // population is zero.
                     nowRow["VALUE_JINKO"] = NullToNumber(nowRow["GOKEI"]) / NullToNumber(nowRow["VALUE_JINKO"]);
 
                 }
@@ -968,6 +968,13 @@ namespace Kokyosuikei.Wcf
                         dt._G203_KokyoChikunenbetsu.AddG203_KokyoChikunenbetsuRow(dr);
                     }
 
+                }
+
+                // 建築年度なし（9999）の行
+                DataRow[] fumeiRows = dt._G203_KokyoChikunenbetsu.Select("KENCHIKU_NENDO = 9999");
+                if (fumeiRows.Length > 0)
+                {
+                    fumeiRows[0]["X_NENDO"] = ToNendoForGraph(9999);
                 }
 
                 dt._G203_KokyoChikunenbetsu.DefaultView.Sort = "KENCHIKU_NENDO";

@@ -152,6 +152,27 @@ namespace Kokyosuikei.Tests
         }
 
         [Fact]
+        public void FloorAreaByBuildYearCarriesPopulationAndTheUnknownYear()
+        {
+            Ins("T201_KOKYO_HAAKU", "NO, DAIBUNRUI_CD, SHISETSU_NAME, TATEMONO, KENCHIKU_NENDO, TATEMONO_MENSEKI",
+                "1, '101', 'A', '本館', 1949, 1000", "2, '105', 'B', '校舎', 1960, 5500", "3, '101', 'C', '倉庫', NULL, 500");
+            Ins("T301_JINKO", "NENDO, JINKO", "1949, 20000", "1960, 30000", "1980, 35000");
+            Process p = P();
+            var dai = p.GetHanyo_DaiBunruiForKokyoChikunenbetsu();
+
+            // the population of a year with no building, and the unknown year last
+            DataTable g = p.GetKokyoChikunenbetsuGraphData("001", 2020, dai, 0, false).Tables[0];
+            Assert.Equal(72, g.Rows.Count);
+            Is(Built(g, 1980), "X_NENDO GOKEI VALUE_JINKO", "昭和55年", DBNull.Value, 35000m);
+            Is(g.Rows[71], "KENCHIKU_NENDO X_NENDO VALUE_101", 9999m, "不明", 500m);
+
+            // the running total per person from the first row on
+            DataTable c = p.GetKokyoChikunenbetsuRuisekiGraphData(2020, dai, 0).Tables[0];
+            Is(c.Rows[0], "GOKEI VALUE_JINKO", 1000m, 0.05m);
+            Assert.Equal(6500m / 35000m, Built(c, 1980)["VALUE_JINKO"]);
+        }
+
+        [Fact]
         public void SeismicGraphPieAndAreaSums()
         {
             Facilities();
@@ -299,6 +320,22 @@ namespace Kokyosuikei.Tests
             Assert.Equal(new object[] { 2.125m, DBNull.Value }, new[] { Year(b, 2035)["VALUE_NendoSeibi"], Year(b, 2036)["VALUE_NendoSeibi"] });
             // every recorded row priced; 4.25 + 2.125 + 40 x (0.05 + 0.017); that over 40
             Assert.Equal(new[] { 10.895m, 9.055m, 0.226375m }, new[] { s1, s2, s3 });
+        }
+
+        [Fact]
+        public void YearGraphsFoldTheYearsBeforeTheFirstBarIntoIt()
+        {
+            Ins("T602_Bridge_NendoHaaku", "NENDO, HONSU_RC, HONSU_KOU, MENSEKI_RC", "1940, 3, 1, 300", "1950, 2, 0, 200", "9999, 1, 0, 100");
+            Ins("T703_Jyosui_KankeiNendoHaaku", "NENDO, HAISUIKAN_100", "1940, 700");
+            Ins("T803_Gesui_KansyuNendoHaaku", "NENDO, ENBI", "1945, 35");
+            Process p = P();
+            DataTable h = p.GetBridgeNendoHonsuGraphData(2020).Tables[0];
+            Assert.Equal(71, h.Rows.Count);
+            Is(h.Rows[0], "NENDO X_NENDO HONSU_RC HONSU_KOU", 1950m, "～昭和25年", 5m, 1m);
+            Is(h.Rows[70], "NENDO X_NENDO", 9999m, "不明");
+            Is(p.GetBridgeNendoMensekiGraphData(2020).Tables[0].Rows[0], "X_NENDO MENSEKI_RC", "～昭和25年", 500m);
+            Is(p.GetJyosuiNendoEnchoGraphData(2020).Tables[0].Rows[0], "X_NENDO VALUE_HAISUIKAN", "～昭和25年", 700m);
+            Is(p.GetGesuiNendoEnchoGraphData(2020).Tables[0].Rows[0], "X_NENDO VALUE_ENBI", "～昭和25年", 35m);
         }
 
         [Fact]
@@ -466,7 +503,7 @@ namespace Kokyosuikei.Tests
             DataTable g = p.GetJinkoSyoraiGraphData(2020, 5).Tables[0];
             Assert.Equal(new object[] { 0m, 1m, 2m, 3m, 4m, 5m }, Col(g, "NENREI"));
             Is(g.Rows[0], "X_NENREI VALUE_KAKO VALUE_GENZAI_2 VALUE_MIN_KAKO_GENZAI TOOLTIP_MIRAI", "0～4歳", 1000m, 800m, 800m, 600m);
-            Is(g.Rows[1], "VALUE_KAKO VALUE_GENZAI VALUE_MIRAI VALUE_MIN_KAKO_GENZAI VALUE_MARK_KAKO", 980m, 840m, 620m, 820m, DBNull.Value);
+            Is(g.Rows[1], "VALUE_KAKO VALUE_GENZAI VALUE_MIRAI VALUE_MIN_KAKO_GENZAI VALUE_MARK_KAKO", 980m, 840m, 620m, 840m, DBNull.Value);
             Is(g.Rows[5], "X_NENREI VALUE_GENZAI", "5～9歳", 1000m);
         }
     }
