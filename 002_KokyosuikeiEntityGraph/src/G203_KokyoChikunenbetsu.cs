@@ -141,7 +141,8 @@ namespace Kokyosuikei.Entity.Graph {
 
         /// <summary>
         /// 公共施設の築年度別グラフのデータを取得する。
-        /// isUchiwake が false のときは建築年度ごとに、大分類別の建物面積（VALUE_大分類コード）、合計（GOKEI）、その年度の人口（VALUE_JINKO）を、
+        /// isUchiwake が false のときは建築年度ごとに、大分類別の建物面積（VALUE_大分類コード）、合計（GOKEI）、その年度の人口（VALUE_JINKO）を
+        /// （建物のない年度も、グラフの年度の範囲で人口があればその行を）、
         /// true のときは建物ごとに、大分類コード・建築年度・施設名称・建物・建物面積（VALUE）を取得する。
         /// </summary>
         /// <param name="daiBunruiDS">対象とする大分類（DATA_CD）</param>
