@@ -847,9 +847,8 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             {
                 foreach (DefinedName child in definedNames.Elements<DefinedName>().ToList())
                 {
-                    // Substring match with the quotes of a name like 'Sheet 1'! stripped. A name on
-                    // a sheet whose name ends with this one is removed as well.
-                    if (child.Text.Replace("'", "").Contains(sheetName + "!"))
+                    // Sheet! or 'Sheet 1'! at the start of the text or after "," or "(".
+                    if (Regex.IsMatch(child.Text, "(^|[,(])('?)" + Regex.Escape(sheetName) + @"\2!"))
                         child.Remove();
                 }
             }

@@ -143,11 +143,15 @@ namespace Kokyosuikei.Tests
             _u.ChangeSheetName("S2", "Copy");
             _u.HideSheet("Copy");
             _u.CopySheet("S", "メモ 1");
-            Assert.Equal(3, _u.GetSheetCount());
+            _u.CopySheet("S", "1");
+            Assert.Equal(4, _u.GetSheetCount());
             Assert.Equal("2", _u.GetCellValue("S", "B", 2u));
             Assert.Equal("changed", _u.GetCellValue("Copy", "B", 2u));
 
-            // S's calculation chain gives i on its first entry only, as Excel writes it; Memo quotes its sheet.
+            // "1" ends the name of 'メモ 1', whose Memo stays; S's calculation chain gives i on its first entry only,
+            // as Excel writes it; Memo quotes its sheet.
+            _u.DeleteSheet("1");
+            Assert.Equal("2", _u.GetCellValue("Memo"));
             _u.DeleteSheet("S");
             _u.DeleteSheet("メモ 1");
             Assert.Equal(1, _u.GetSheetCount());
