@@ -707,6 +707,16 @@ namespace Torlafen.Framework2010.Entity
                         this._log4net.Warn(tableName, ex);
                         throw;
                     }
+                    catch (Exception ex)
+                    {
+                        // コマンド生成の失敗（キー情報がない表など）でも、自動で開始したトランザクションは戻す
+                        if (!isTran && this.IsTransaction)
+                        {
+                            this.Rollback();
+                        }
+                        this._log4net.Fatal(tableName, ex);
+                        throw;
+                    }
                 }
             }
 

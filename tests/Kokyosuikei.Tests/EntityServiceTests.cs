@@ -39,8 +39,10 @@ namespace Kokyosuikei.Tests
         [Fact]
         public void GetEntityPutsTheDatabaseNameIntoTheConfiguredString()
         {
-            EntityService entity = Connect();
-            Assert.Equal("kokyosuikei", entity.ExecuteScalar("SELECT DATABASE()", null));
+            TestService service = new TestService();
+            Assert.Equal("kokyosuikei", service.GetEntity("ConnectionString", "kokyosuikei").ExecuteScalar("SELECT DATABASE()", null));
+            // a later call with another database connects to that one
+            Assert.Equal("information_schema", service.GetEntity("ConnectionString", "information_schema").ExecuteScalar("SELECT DATABASE()", null));
         }
 
         [Fact]
@@ -82,6 +84,16 @@ namespace Kokyosuikei.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => entity.Update(new DataSet()));
             Assert.Throws<InvalidOperationException>(() => entity.Commit());
             Assert.ThrowsAny<DbException>(() => entity.ExecuteScalar("SELECT * FROM NO_SUCH_TABLE", null));
+
+            // a table without key information: the command builder fails, and the transaction Update began is rolled back
+            entity.SqlDelete("CREATE TABLE IF NOT EXISTS TEST_NO_KEY (A INT)", null);
+            DataSet noKey = new DataSet();
+            noKey.Tables.Add("TEST_NO_KEY").Columns.Add("A", typeof(int));
+            noKey.Tables[0].Rows.Add(1).AcceptChanges();
+            noKey.Tables[0].Rows[0]["A"] = 2;
+            Assert.Throws<InvalidOperationException>(() => entity.Update(noKey));
+            Assert.False(entity.IsTransaction);
+            entity.SqlDelete("DROP TABLE TEST_NO_KEY", null);
         }
     }
 }
