@@ -11,6 +11,8 @@ namespace Torlafen.Framework2010.WcfBase
 
 		private EntityService _entityService;
 
+		private string _entityConnectionString;
+
 		public WcfBase()
 		{
 			this.GetLogger();
@@ -40,6 +42,7 @@ namespace Torlafen.Framework2010.WcfBase
 			set
 			{
 				this._entityService = value;
+				this._entityConnectionString = null;
 				if (this.OnEntityChange != null)
 				{
 					this.OnEntityChange(this._entityService);
@@ -53,11 +56,12 @@ namespace Torlafen.Framework2010.WcfBase
 			string text = connectionStringSettings.ConnectionString;
 			// The configured entry is a format template whose {0} placeholder receives db.
 			text = string.Format(text, db);
-			// Once the service can connect, the string built here is ignored and the existing
-			// service is returned unchanged.
-			if (!this._entityService.CanConnection)
+			// The service is connected anew when it has no connection, or when this method connected it
+			// with another string (another db); a service handed in through Entity is kept as it is.
+			if (!this._entityService.CanConnection || (this._entityConnectionString != null && text != this._entityConnectionString))
 			{
 				this._entityService.InitializeEntityService(text, connectionStringSettings.ProviderName);
+				this._entityConnectionString = text;
 			}
 			return this._entityService;
 		}
