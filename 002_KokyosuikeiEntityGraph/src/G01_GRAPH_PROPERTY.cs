@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G01_GRAPH_PROPERTYDataTable _G01_GRAPH_PROPERTY {
@@ -122,7 +123,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G01_GRAPH_PROPERTY(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

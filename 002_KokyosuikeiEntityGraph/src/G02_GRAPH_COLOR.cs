@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G02_GRAPH_COLORDataTable _G02_GRAPH_COLOR {
@@ -117,7 +118,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G02_GRAPH_COLOR(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

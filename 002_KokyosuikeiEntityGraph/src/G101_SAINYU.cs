@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G101_SAINYUDataTable _G101_SAINYU {
@@ -113,7 +114,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G101_SAINYU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -41,6 +41,7 @@ namespace Kokyosuikei.Entity.Graph {
             base.Tables.CollectionChanged += schemaChangedHandler1;
             base.Relations.CollectionChanged += schemaChangedHandler1;
             this.EndInit();
+            GetLogger();
         }
         
         [Diagnostics.DebuggerNonUserCode()]
@@ -1425,7 +1426,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G102_SAISYUTSU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G103_SAISYUTSU2DataTable _G103_SAISYUTSU2 {
@@ -102,7 +103,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G103_SAISYUTSU2(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G104_SAISYUTSU_KEIHIDataTable _G104_SAISYUTSU_KEIHI {
@@ -112,7 +113,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G104_SAISYUTSU_KEIHI(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G201_KokyoTochiDataTable _G201_KokyoTochi {
@@ -100,7 +101,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G201_KokyoTochi(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

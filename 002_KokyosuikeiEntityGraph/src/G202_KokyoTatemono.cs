@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G202_KokyoTatemonoDataTable _G202_KokyoTatemono {
@@ -100,7 +101,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G202_KokyoTatemono(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -21,6 +21,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G203_KokyoChikunenbetsuDataTable _G203_KokyoChikunenbetsu {
@@ -114,7 +115,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G203_KokyoChikunenbetsu(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

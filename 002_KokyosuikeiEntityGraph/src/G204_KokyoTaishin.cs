@@ -19,6 +19,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G204_KokyoTaishinDataTable _G204_KokyoTaishin {
@@ -114,7 +115,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G204_KokyoTaishin(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G601_BridgeNendoHonsuDataTable _G601_BridgeNendoHonsu {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G601_BridgeNendoHonsu(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G602_BridgeNendoMensekiDataTable _G602_BridgeNendoMenseki {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G602_BridgeNendoMenseki(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

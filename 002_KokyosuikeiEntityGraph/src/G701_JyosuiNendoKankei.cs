@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G701_JyosuiNendoKankeiDataTable _G701_JyosuiNendoKankei {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G701_JyosuiNendoKankei(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

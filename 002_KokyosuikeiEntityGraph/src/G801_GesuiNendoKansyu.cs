@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Graph {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public G801_GesuiNendoKansyuDataTable _G801_GesuiNendoKansyu {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Graph {
         public G801_GesuiNendoKansyu(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

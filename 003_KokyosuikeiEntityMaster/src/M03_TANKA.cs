@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M03_TANKADataTable _M03_TANKA {
@@ -110,7 +111,6 @@ namespace Kokyosuikei.Entity.Master {
         public M03_TANKA(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

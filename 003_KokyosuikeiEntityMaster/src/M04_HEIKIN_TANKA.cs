@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M04_HEIKIN_TANKADataTable _M04_HEIKIN_TANKA {
@@ -110,7 +111,6 @@ namespace Kokyosuikei.Entity.Master {
         public M04_HEIKIN_TANKA(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M05_HEIKIN_TANKA_JYOSUIDataTable _M05_HEIKIN_TANKA_JYOSUI {
@@ -113,7 +114,6 @@ namespace Kokyosuikei.Entity.Master {
         public M05_HEIKIN_TANKA_JYOSUI(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M06_HEIKIN_TANKA_GESUI_KANSYUDataTable _M06_HEIKIN_TANKA_GESUI_KANSYU {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Master {
         public M06_HEIKIN_TANKA_GESUI_KANSYU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M07_HEIKIN_TANKA_GESUI_KANKEIDataTable _M07_HEIKIN_TANKA_GESUI_KANKEI {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Master {
         public M07_HEIKIN_TANKA_GESUI_KANKEI(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

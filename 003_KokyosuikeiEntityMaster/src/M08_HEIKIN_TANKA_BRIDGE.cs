@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M08_HEIKIN_TANKA_BRIDGEDataTable _M08_HEIKIN_TANKA_BRIDGE {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Master {
         public M08_HEIKIN_TANKA_BRIDGE(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

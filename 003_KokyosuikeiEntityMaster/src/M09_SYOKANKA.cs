@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M09_SYOKANKADataTable _M09_SYOKANKA {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Master {
         public M09_SYOKANKA(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M91_HANYODataTable _M91_HANYO {
@@ -122,7 +123,6 @@ namespace Kokyosuikei.Entity.Master {
         public M91_HANYO(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Master {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public M92_NENGODataTable _M92_NENGO {
@@ -101,7 +102,6 @@ namespace Kokyosuikei.Entity.Master {
         public M92_NENGO(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T101_SAINYUDataTable _T101_SAINYU {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T101_SAINYU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

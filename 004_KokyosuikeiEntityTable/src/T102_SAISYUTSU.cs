@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T102_SAISYUTSUDataTable _T102_SAISYUTSU {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T102_SAISYUTSU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T103_ZAISEI_SONOTADataTable _T103_ZAISEI_SONOTA {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T103_ZAISEI_SONOTA(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

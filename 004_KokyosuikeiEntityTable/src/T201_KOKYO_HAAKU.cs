@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T201_KOKYO_HAAKUDataTable _T201_KOKYO_HAAKU {
@@ -122,7 +123,6 @@ namespace Kokyosuikei.Entity.Table {
         public T201_KOKYO_HAAKU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T202_KOKYO_FUTU_TOSHIDataTable _T202_KOKYO_FUTU_TOSHI {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public T202_KOKYO_FUTU_TOSHI(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

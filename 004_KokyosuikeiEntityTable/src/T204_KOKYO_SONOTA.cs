@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T204_KOKYO_SONOTADataTable _T204_KOKYO_SONOTA {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public T204_KOKYO_SONOTA(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T301_JINKODataTable _T301_JINKO {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public T301_JINKO(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

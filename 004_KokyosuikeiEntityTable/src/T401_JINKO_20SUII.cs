@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T401_JINKO_20SUIIDataTable _T401_JINKO_20SUII {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public T401_JINKO_20SUII(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

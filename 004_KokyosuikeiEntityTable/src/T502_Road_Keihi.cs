@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T502_Road_KeihiDataTable _T502_Road_Keihi {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public T502_Road_Keihi(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T601_Bridge_SoryoDataTable _T601_Bridge_Soryo {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T601_Bridge_Soryo(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

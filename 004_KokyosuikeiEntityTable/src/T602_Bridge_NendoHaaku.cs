@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T602_Bridge_NendoHaakuDataTable _T602_Bridge_NendoHaaku {
@@ -115,7 +116,6 @@ namespace Kokyosuikei.Entity.Table {
         public T602_Bridge_NendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

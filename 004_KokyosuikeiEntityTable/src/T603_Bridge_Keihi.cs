@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T603_Bridge_KeihiDataTable _T603_Bridge_Keihi {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public T603_Bridge_Keihi(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T701_Jyosui_SoryoDataTable _T701_Jyosui_Soryo {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T701_Jyosui_Soryo(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

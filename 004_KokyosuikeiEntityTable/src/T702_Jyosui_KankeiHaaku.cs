@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T702_Jyosui_KankeiHaakuDataTable _T702_Jyosui_KankeiHaaku {
@@ -115,7 +116,6 @@ namespace Kokyosuikei.Entity.Table {
         public T702_Jyosui_KankeiHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

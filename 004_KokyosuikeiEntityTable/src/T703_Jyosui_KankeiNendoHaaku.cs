@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T703_Jyosui_KankeiNendoHaakuDataTable _T703_Jyosui_KankeiNendoHaaku {
@@ -121,7 +122,6 @@ namespace Kokyosuikei.Entity.Table {
         public T703_Jyosui_KankeiNendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T801_Gesui_SoryoDataTable _T801_Gesui_Soryo {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T801_Gesui_Soryo(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

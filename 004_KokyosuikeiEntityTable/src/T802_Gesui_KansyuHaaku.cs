@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T802_Gesui_KansyuHaakuDataTable _T802_Gesui_KansyuHaaku {
@@ -108,7 +109,6 @@ namespace Kokyosuikei.Entity.Table {
         public T802_Gesui_KansyuHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

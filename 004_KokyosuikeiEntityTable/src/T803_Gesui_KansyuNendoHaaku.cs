@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T803_Gesui_KansyuNendoHaakuDataTable _T803_Gesui_KansyuNendoHaaku {
@@ -114,7 +115,6 @@ namespace Kokyosuikei.Entity.Table {
         public T803_Gesui_KansyuNendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

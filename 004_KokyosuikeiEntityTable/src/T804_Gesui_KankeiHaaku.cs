@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T804_Gesui_KankeiHaakuDataTable _T804_Gesui_KankeiHaaku {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public T804_Gesui_KankeiHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

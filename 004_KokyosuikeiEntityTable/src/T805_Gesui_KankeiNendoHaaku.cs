@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public T805_Gesui_KankeiNendoHaakuDataTable _T805_Gesui_KankeiNendoHaaku {
@@ -115,7 +116,6 @@ namespace Kokyosuikei.Entity.Table {
         public T805_Gesui_KankeiNendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X01_INPUT_STATEDataTable _X01_INPUT_STATE {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public X01_INPUT_STATE(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X101_SAINYUDataTable _X101_SAINYU {
@@ -113,7 +114,6 @@ namespace Kokyosuikei.Entity.Table {
         public X101_SAINYU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

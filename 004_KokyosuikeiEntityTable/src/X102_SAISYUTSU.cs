@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X102_SAISYUTSUDataTable _X102_SAISYUTSU {
@@ -113,7 +114,6 @@ namespace Kokyosuikei.Entity.Table {
         public X102_SAISYUTSU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

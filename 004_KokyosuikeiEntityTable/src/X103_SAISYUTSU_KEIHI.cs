@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X103_SAISYUTSU_KEIHIDataTable _X103_SAISYUTSU_KEIHI {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public X103_SAISYUTSU_KEIHI(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

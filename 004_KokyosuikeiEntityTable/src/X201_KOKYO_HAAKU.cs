@@ -17,6 +17,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X201_KOKYO_HAAKUDataTable _X201_KOKYO_HAAKU {
@@ -264,7 +265,6 @@ namespace Kokyosuikei.Entity.Table {
         public X201_KOKYO_HAAKU(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

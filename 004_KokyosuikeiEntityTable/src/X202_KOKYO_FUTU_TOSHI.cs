@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X202_KOKYO_FUTU_TOSHIDataTable _X202_KOKYO_FUTU_TOSHI {
@@ -110,7 +111,6 @@ namespace Kokyosuikei.Entity.Table {
         public X202_KOKYO_FUTU_TOSHI(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

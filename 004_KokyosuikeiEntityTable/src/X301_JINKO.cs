@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X301_JINKODataTable _X301_JINKO {
@@ -110,7 +111,6 @@ namespace Kokyosuikei.Entity.Table {
         public X301_JINKO(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

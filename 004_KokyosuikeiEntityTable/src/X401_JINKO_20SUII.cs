@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X401_JINKO_20SUIIDataTable _X401_JINKO_20SUII {
@@ -113,7 +114,6 @@ namespace Kokyosuikei.Entity.Table {
         public X401_JINKO_20SUII(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

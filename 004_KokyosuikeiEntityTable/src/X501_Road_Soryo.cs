@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X501_Road_SoryoDataTable _X501_Road_Soryo {
@@ -112,7 +113,6 @@ namespace Kokyosuikei.Entity.Table {
         public X501_Road_Soryo(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X502_Road_KeihiDataTable _X502_Road_Keihi {
@@ -110,7 +111,6 @@ namespace Kokyosuikei.Entity.Table {
         public X502_Road_Keihi(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

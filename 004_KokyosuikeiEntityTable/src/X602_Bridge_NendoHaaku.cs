@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X602_Bridge_NendoHaakuDataTable _X602_Bridge_NendoHaaku {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public X602_Bridge_NendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

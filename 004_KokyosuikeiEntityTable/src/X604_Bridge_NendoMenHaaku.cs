@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X604_Bridge_NendoMenHaakuDataTable _X604_Bridge_NendoMenHaaku {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public X604_Bridge_NendoMenHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X701_Jyosui_SoryoDataTable _X701_Jyosui_Soryo {
@@ -109,7 +110,6 @@ namespace Kokyosuikei.Entity.Table {
         public X701_Jyosui_Soryo(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

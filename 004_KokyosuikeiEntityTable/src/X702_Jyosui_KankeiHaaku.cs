@@ -17,6 +17,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X702_Jyosui_KankeiHaakuDataTable _X702_Jyosui_KankeiHaaku {
@@ -198,7 +199,6 @@ namespace Kokyosuikei.Entity.Table {
         public X702_Jyosui_KankeiHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -17,6 +17,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X703_Jyosui_KankeiNendoHaakuDataTable _X703_Jyosui_KankeiNendoHaaku {
@@ -199,7 +200,6 @@ namespace Kokyosuikei.Entity.Table {
         public X703_Jyosui_KankeiNendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

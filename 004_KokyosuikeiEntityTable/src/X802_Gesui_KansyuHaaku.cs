@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X802_Gesui_KansyuHaakuDataTable _X802_Gesui_KansyuHaaku {
@@ -110,7 +111,6 @@ namespace Kokyosuikei.Entity.Table {
         public X802_Gesui_KansyuHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X803_Gesui_KansyuNendoHaakuDataTable _X803_Gesui_KansyuNendoHaaku {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public X803_Gesui_KansyuNendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

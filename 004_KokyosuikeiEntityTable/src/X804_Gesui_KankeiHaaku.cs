@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X804_Gesui_KankeiHaakuDataTable _X804_Gesui_KankeiHaaku {
@@ -111,7 +112,6 @@ namespace Kokyosuikei.Entity.Table {
         public X804_Gesui_KankeiHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {

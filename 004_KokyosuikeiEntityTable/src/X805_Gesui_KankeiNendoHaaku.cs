@@ -18,6 +18,7 @@ namespace Kokyosuikei.Entity.Table {
             this.BeginInit();
             this.InitClass();
             this.EndInit();
+            GetLogger();
         }
 
         public X805_Gesui_KankeiNendoHaakuDataTable _X805_Gesui_KankeiNendoHaaku {
@@ -112,7 +113,6 @@ namespace Kokyosuikei.Entity.Table {
         public X805_Gesui_KankeiNendoHaaku(EntityService entity)
             : this() {
             _entity = entity;
-            GetLogger();
         }
         /// <summary>Log4net.</summary>
         private void GetLogger() {
