@@ -670,6 +670,7 @@ namespace CustomControls
                 {
                     imagePath += System.IO.Path.DirectorySeparatorChar;
                 }
+                Image oldImage = btn.BackgroundImage;
                 if (enable)
                 {
                     // The image file is named after the button's Name, in the folder given by the
@@ -683,6 +684,8 @@ namespace CustomControls
                 {
                     btn.BackgroundImage = Image.FromFile(string.Format(@"{0}{1}_disable.png", imagePath, btnName));
                 }
+                // the image replaced is released, and with it the file it was loaded from
+                oldImage.Dispose();
             }
         }
         #endregion
