@@ -28,9 +28,9 @@ namespace Torlafen.Framework2010.Utility
                 queryString += @" Where IPEnabled = True";
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-            ManagementObjectCollection queryResults = searcher.Get();
+            using ManagementObjectCollection queryResults = searcher.Get();
             StringCollection resultMacs = new StringCollection();
             string addr;
             foreach (ManagementObject result in queryResults)
@@ -46,6 +46,7 @@ namespace Torlafen.Framework2010.Utility
 
                     resultMacs.Add(addr);
                 }
+                result.Dispose();
             }
             return resultMacs;
         }
@@ -65,9 +66,9 @@ namespace Torlafen.Framework2010.Utility
                 queryString += @" Where IPEnabled = True";
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
-            ManagementObjectCollection queryResults = searcher.Get();
+            using ManagementObjectCollection queryResults = searcher.Get();
             StringCollection resultIPs = new StringCollection();
             string addr;
             foreach (ManagementObject result in queryResults)
@@ -82,6 +83,7 @@ namespace Torlafen.Framework2010.Utility
 
                     resultIPs.Add(addr);
                 }
+                result.Dispose();
             }
             return resultIPs;
         }

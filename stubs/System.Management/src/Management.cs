@@ -26,7 +26,7 @@ namespace System.Management
   }
 
   /// <summary>Runs the one supported query over the machine's network adapters.</summary>
-  public class ManagementObjectSearcher
+  public class ManagementObjectSearcher : IDisposable
   {
     private readonly string _query;
 
@@ -45,10 +45,13 @@ namespace System.Management
       var all = NetworkInterface.GetAllNetworkInterfaces().Select(n => new ManagementObject(n));
       return new ManagementObjectCollection(text == From ? all : all.Where(o => (bool)o.GetPropertyValue("IPEnabled")));
     }
+
+    /// <summary>Nothing is held here to release.</summary>
+    public void Dispose() { }
   }
 
   /// <summary>Result rows of a query.</summary>
-  public class ManagementObjectCollection : IEnumerable<ManagementObject>
+  public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
   {
     private readonly List<ManagementObject> _items;
 
@@ -57,10 +60,12 @@ namespace System.Management
     public IEnumerator<ManagementObject> GetEnumerator() { return _items.GetEnumerator(); }
 
     IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
+    public void Dispose() { }
   }
 
   /// <summary>One Win32_NetworkAdapterConfiguration row: MACAddress, IPAddress, IPEnabled.</summary>
-  public class ManagementObject
+  public class ManagementObject : IDisposable
   {
     private readonly Dictionary<string, object> _properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -77,5 +82,7 @@ namespace System.Management
     }
 
     public object GetPropertyValue(string propertyName) { return _properties[propertyName]; }
+
+    public void Dispose() { }
   }
 }
