@@ -154,11 +154,11 @@ namespace Kokyosuikei.Wcf
                 #endregion
 
                 // kanenIndex is a row position in notificationJyosuiDS, not a year. It cycles from
-                // keihiHaneiNen to keihiHaneiNen + koshinHaneiNen inclusive and then wraps back.
-                // For example, with keihiHaneiNen = 5 and koshinHaneiNen = 3 it reads rows 5, 6,
-                // 7, 8, 5, 6, and so on. The rows being read must already have been added by the
-                // loop above, and their positions depend on whatever rows SetKeihiData put in the
-                // table first.
+                // keihiHaneiNen up to, but not including, keihiHaneiNen + koshinHaneiNen and then
+                // wraps back. For example, with keihiHaneiNen = 5 and koshinHaneiNen = 3 it reads
+                // rows 5, 6, 7, 5, 6, and so on. The rows being read must already have been added
+                // by the loop above, and their positions depend on whatever rows SetKeihiData put
+                // in the table first.
                 int kanenIndex = (int)keihiHaneiNen;
                 // Only years from chosaNendo + koshinHaneiNen onward receive the repeated amounts.
                 // The rows read here include their own VALUE_TaiyoNensu share, so renewal of that
@@ -180,10 +180,10 @@ namespace Kokyosuikei.Wcf
                         kanenIndex++;
 
                         //最終参照年度の場合は、更新反映年数の終端参照年度を読み込む
-                        if (kanenIndex > (int)keihiHaneiNen + (int)koshinHaneiNen)
+                        if (kanenIndex >= (int)keihiHaneiNen + (int)koshinHaneiNen)
                         {
                             // Wrapping back to the first reference row makes the repeat cycle last
-                            // koshinHaneiNen + 1 rows.
+                            // koshinHaneiNen rows.
                             kanenIndex = (int)keihiHaneiNen;
                         }
                     }

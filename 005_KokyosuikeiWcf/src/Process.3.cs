@@ -164,12 +164,12 @@ namespace Kokyosuikei.Wcf
 
                         nendoIchiji++;
 
-                        // The read index runs from hanyoTishiKeihiNen up to hanyoTishiKeihiNen +
-                        // gesuidoKansyuKoshinNensu and then wraps back. That repeats a block of
-                        // gesuidoKansyuKoshinNensu + 1 rows. For example, with 5 and 10 it reads
-                        // rows 5 to 15, then 5 again. A row already raised earlier in this loop
-                        // can be read again, so amounts build up over each cycle.
-                        if (nendoIchiji > (int)hanyoTishiKeihiNen + (int)gesuidoKansyuKoshinNensu)
+                        // The read index runs from hanyoTishiKeihiNen up to, but not including,
+                        // hanyoTishiKeihiNen + gesuidoKansyuKoshinNensu and then wraps back. That
+                        // repeats a block of gesuidoKansyuKoshinNensu rows. For example, with 5
+                        // and 10 it reads rows 5 to 14, then 5 again. Those rows lie before the
+                        // first raised year, so no raised row is read again.
+                        if (nendoIchiji >= (int)hanyoTishiKeihiNen + (int)gesuidoKansyuKoshinNensu)
                         {
                             nendoIchiji = (int)hanyoTishiKeihiNen;
                         }
@@ -762,7 +762,7 @@ namespace Kokyosuikei.Wcf
 
                 int nendoIchiji = (int)hanyoTishiKeihiNen;
                 // This works the same way as the G-19 rolling pass. The block repeats
-                // gesuidoKankeiKoshinNensu + 1 rows starting at row index hanyoTishiKeihiNen.
+                // gesuidoKankeiKoshinNensu rows starting at row index hanyoTishiKeihiNen.
                 // Because it adds onto existing rows, it must follow the row-building loop.
                 for (decimal i = (chosaNendo + gesuidoKankeiKoshinNensu); i < (chosaNendo + hanyoSyoraiSuikeiNen); i++)
                 {
@@ -776,7 +776,7 @@ namespace Kokyosuikei.Wcf
 
                         nendoIchiji++;
 
-                        if (nendoIchiji > (int)hanyoTishiKeihiNen + (int)gesuidoKankeiKoshinNensu)
+                        if (nendoIchiji >= (int)hanyoTishiKeihiNen + (int)gesuidoKankeiKoshinNensu)
                         {
                             nendoIchiji = (int)hanyoTishiKeihiNen;
                         }

@@ -114,10 +114,10 @@ namespace Kokyosuikei.Wcf
                 int j = (int)TaikyuNensu_Shisetsu;
                 // Rolling carry-over of already-projected amounts. Each year from chosaNendo +
                 // bridgeKoshinNensu onward gets the VALUE_NendoSeibi and VALUE_TaiyoNensu of the
-                // row at position j added to it. j cycles from TaikyuNensu_Shisetsu to
-                // TaikyuNensu_Shisetsu + bridgeKoshinNensu inclusive and then wraps. For example,
-                // with TaikyuNensu_Shisetsu = 5 and bridgeKoshinNensu = 10, j runs 5,6,…,15,5,6,…
-                // and so repeats an 11-row block.
+                // row at position j added to it. j cycles from TaikyuNensu_Shisetsu up to, but not
+                // including, TaikyuNensu_Shisetsu + bridgeKoshinNensu and then wraps. For example,
+                // with TaikyuNensu_Shisetsu = 5 and bridgeKoshinNensu = 10, j runs 5,6,…,14,5,6,…
+                // and so repeats a 10-row block.
                 for (decimal i = chosaNendo + bridgeKoshinNensu; i < (chosaNendo + syoraiSuikeiNensu); i++)
                 {
                     DataRow[] targetRows = bridgeSuikeiTbl.Select("NENDO = " + i);
@@ -129,7 +129,7 @@ namespace Kokyosuikei.Wcf
                                                             + this.NullToNumber(bridgeSuikeiTbl.Rows[j]["VALUE_TaiyoNensu"]);
                         // Table Index
                         j++;
-                        if (j > (int)TaikyuNensu_Shisetsu + (int)bridgeKoshinNensu)
+                        if (j >= (int)TaikyuNensu_Shisetsu + (int)bridgeKoshinNensu)
                         {
                             j = (int)TaikyuNensu_Shisetsu;
                         }

@@ -467,6 +467,35 @@ namespace Kokyosuikei.Tests
         }
 
         [Fact]
+        public void ShortRenewalPeriodsRepeatEveryPeriod()
+        {
+            Ins("T602_Bridge_NendoHaaku", "NENDO, MENSEKI_PC", "1960, 1000");
+            Ins("T703_Jyosui_KankeiNendoHaaku", "NENDO, HAISUIKAN_100", "2017, 1000");
+            Ins("T803_Gesui_KansyuNendoHaaku", "NENDO, CONCRETE", "1970, 100");
+            Ins("T805_Gesui_KankeiNendoHaaku", "NENDO, KAKEI_500", "2017, 100");
+            const string renewal = "UPDATE M04_HEIKIN_TANKA SET NENSU = {0} WHERE JIGYOSYA_ID = @OP AND CHOSA_NENDO = 2020 AND HEIKIN_TANKA_CD IN ('201', '301', '402', '403')";
+            Sql(string.Format(renewal, "3"));
+            try
+            {
+                // renewal periods of bridges, water pipes and sewers set to 3 years: the amount renewed in 2020 comes back
+                // in 2023, 2026 and 2029, and in no year between
+                Process p = P();
+                DataSet[] g = { p.GetBridgeSuikei2GraphData(2020, ref s1, ref s2, ref s3, false), p.GetJyosuiSuikei2GraphData(2020, ref s1, ref s2, ref s3, false),
+                    p.GetGesuiSuikei3GraphData(2020, ref s1, ref s2, ref s3, false), p.GetGesuiSuikei5GraphData(2020, ref s1, ref s2, ref s3, false) };
+                decimal[] v = { 4.25m, 0.97m, 0.124m, 0.116m };
+                for (int i = 0; i < g.Length; i++)
+                {
+                    Assert.Equal(new object[] { v[i], DBNull.Value, DBNull.Value, v[i], DBNull.Value, DBNull.Value, v[i], DBNull.Value, DBNull.Value, v[i] },
+                        Enumerable.Range(2020, 10).Select(y => Year(g[i], y)["VALUE_NendoSeibi"]));
+                }
+            }
+            finally
+            {
+                Sql(string.Format(renewal, "CASE HEIKIN_TANKA_CD WHEN '201' THEN 60 WHEN '301' THEN 40 ELSE 50 END"));
+            }
+        }
+
+        [Fact]
         public void InfrastructureTotalsWithAndWithoutFacilities()
         {
             Ins("T501_Road_Soryo", "IPAN_MENSEKI, JITENHOKOSYA_MENSEKI", "150000, 50000");
