@@ -303,11 +303,11 @@ namespace Kokyosuikei.Wcf {
                         sumCount = decimal.Parse(sum.ToString());
                     }
 
-                    // When either group sums to zero, the method returns right away. If this
-                    // happens on pass 0, the second group keeps no labels.
+                    // A group that sums to zero keeps no labels, and the other group is still
+                    // labelled.
                     if (sumCount == 0) {
                         // 対象がない場合
-                        return graphDS;
+                        continue;
                     }
 
                     decimal totalPersent = 0;
