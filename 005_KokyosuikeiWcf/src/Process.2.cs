@@ -497,6 +497,11 @@ namespace Kokyosuikei.Wcf
                     dataDS._G601_BridgeNendoHonsu.NewG601_BridgeNendoHonsuRow();
                 dr2.CHOSA_NENDO = chosaNendo;
                 dr2.X_NENDO = ToNendoForGraph(9999);
+                dr2["NENDO"] = 9999m;
+                if (drs2.Length == 0)
+                {
+                    dataDS._G601_BridgeNendoHonsu.AddG601_BridgeNendoHonsuRow(dr2);
+                }
 
                 // Sorting the default view and copying it with ToTable puts the added rows in
                 // NENDO order.
@@ -587,6 +592,11 @@ namespace Kokyosuikei.Wcf
                     dataDS._G602_BridgeNendoMenseki.NewG602_BridgeNendoMensekiRow();
                 dr2.CHOSA_NENDO = chosaNendo;
                 dr2.X_NENDO = ToNendoForGraph(9999);
+                dr2["NENDO"] = 9999m;
+                if (drs2.Length == 0)
+                {
+                    dataDS._G602_BridgeNendoMenseki.AddG602_BridgeNendoMensekiRow(dr2);
+                }
 
                 dataDS._G602_BridgeNendoMenseki.DefaultView.Sort = "NENDO";
                 DataTable dt = dataDS._G602_BridgeNendoMenseki.DefaultView.ToTable();

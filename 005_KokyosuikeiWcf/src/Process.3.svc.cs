@@ -381,6 +381,11 @@ namespace Kokyosuikei.Wcf
                 G801_GesuiNendoKansyu.G801_GesuiNendoKansyuRow fumeiRow = GesuiHakkenNendoEnchoDS._G801_GesuiNendoKansyu.NewG801_GesuiNendoKansyuRow();
                 fumeiRow.CHOSA_NENDO = chosaNendo;
                 fumeiRow.X_NENDO = this.ToNendoForGraph(9999);
+                fumeiRow["NENDO"] = 9999m;
+                if (nendoFumeiRows.Length == 0)
+                {
+                    GesuiHakkenNendoEnchoDS._G801_GesuiNendoKansyu.AddG801_GesuiNendoKansyuRow(fumeiRow);
+                }
 
                 // Padded rows are appended at the end, so the view is sorted by NENDO to put them
                 // back in year order. The 9999 row sorts last.

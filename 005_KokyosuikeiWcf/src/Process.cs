@@ -527,6 +527,11 @@ namespace Kokyosuikei.Wcf
                 G701_JyosuiNendoKankei.G701_JyosuiNendoKankeiRow row3 = ds._G701_JyosuiNendoKankei.NewG701_JyosuiNendoKankeiRow();
                 row3.CHOSA_NENDO = chosaNendo;
                 row3.X_NENDO = ToNendoForGraph(9999);
+                row3["NENDO"] = 9999m;
+                if (row2.Length == 0)
+                {
+                    ds._G701_JyosuiNendoKankei.AddG701_JyosuiNendoKankeiRow(row3);
+                }
 
 
                 // Sorting the view and copying it puts the added years in NENDO order.
