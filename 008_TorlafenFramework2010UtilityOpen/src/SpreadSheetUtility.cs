@@ -968,7 +968,8 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                 }
             }
             //定義的名稱
-            var dns = _document.WorkbookPart.Workbook.GetFirstChild<DefinedNames>().Elements<DefinedName>();
+            // A workbook without defined names has no DefinedNames element.
+            var dns = _document.WorkbookPart.Workbook.GetFirstChild<DefinedNames>()?.Elements<DefinedName>() ?? Enumerable.Empty<DefinedName>();
             foreach (DefinedName item in dns)
             {
                 string fN = item.Text;

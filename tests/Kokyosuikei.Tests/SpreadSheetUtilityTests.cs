@@ -32,6 +32,7 @@ namespace Kokyosuikei.Tests
             _u.CreateSheet("Second", 2);
             _u.SetCellValue("Second", 1, 2, "x", CellValues.String);
             _u.SetCellFormula("First", 3, 1, 1, 2, SpreadSheetUtility.FormulaType.SUM);
+            _u.MoveRow("First", 4, 1); // a workbook without defined names
             _u.Save();
             _u.Dispose();
 
@@ -46,7 +47,7 @@ namespace Kokyosuikei.Tests
                 Assert.Null(_u.GetCellValue(9, 9));
                 _u.Dispose();
             }
-            Assert.Equal("SUM(B2:B3)", Read(_dir + "new.xlsx", "First", (wb, ws) => Formula(ws, "B4")));
+            Assert.Equal("SUM(B2:B3)", Read(_dir + "new.xlsx", "First", (wb, ws) => Formula(ws, "B5")));
         }
 
         [Fact]
