@@ -1455,14 +1455,15 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             int cellFormatIndex = -1;
             foreach (CellFormat ecf in cellFormats)
             {
-                // The counter is zero-based, like StyleIndex.
+                // The counter is zero-based, like StyleIndex. A cell with no s attribute has style 0.
                 cellFormatIndex = cellFormatIndex + 1;
-                if (cellFormatIndex == (uint)cell.StyleIndex)
+                if (cellFormatIndex == (cell.StyleIndex?.Value ?? 0))
                 {
+                    // A format without an alignment child gives an empty alignment.
                     Alignment align = new Alignment()
                         {
-                            Horizontal = ecf.Alignment.Horizontal,
-                            Vertical = ecf.Alignment.Vertical
+                            Horizontal = ecf.Alignment?.Horizontal,
+                            Vertical = ecf.Alignment?.Vertical
                         };
 
                     CellFormat cf = new CellFormat()

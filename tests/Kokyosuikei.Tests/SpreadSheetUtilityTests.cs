@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Torlafen.Framework2010.Utility.OpenXml;
@@ -118,6 +119,7 @@ namespace Kokyosuikei.Tests
             string outFile = OpenTemplate();
             _u.SetNumberFormat("S", "Num", 0, "#,##0.00");
             _u.SetNumberFormat("S", "Num", 1, "0.000");
+            _u.SetNumberFormat("S", "List", 1, "0%");
             _u.Dispose();
 
             Func<WorkbookPart, WorksheetPart, string> styles = (wb, ws) =>
@@ -125,14 +127,14 @@ namespace Kokyosuikei.Tests
                 var ss = wb.WorkbookStylesPart.Stylesheet;
                 var xfs = ss.CellFormats.Elements<CellFormat>().ToList();
                 Assert.Equal(xfs.Count, (int)ss.CellFormats.Count.Value);
-                return string.Join(",", new[] { "B2", "E2", "E3" }.Select(r =>
+                return string.Join(",", new[] { "B2", "B3", "E2", "E3" }.Select(r =>
                 {
                     var xf = xfs[(int)(ws.Worksheet.Descendants<Cell>().First(c => c.CellReference == r).StyleIndex?.Value ?? 0)];
                     var fmt = ss.NumberingFormats.Elements<NumberingFormat>().Where(n => n.NumberFormatId.Value == xf.NumberFormatId.Value);
-                    return r + ":" + string.Join("|", fmt.Select(n => n.FormatCode.Value)) + "/" + xf.Alignment.Horizontal.Value;
+                    return r + ":" + string.Join("|", fmt.Select(n => n.FormatCode.Value)) + "/" + xf.Alignment?.Horizontal?.Value;
                 }));
             };
-            Assert.Equal("B2:/Left,E2:#,##0.00/Right,E3:0.000/Right", Read(outFile, "S", styles));
+            Assert.Equal("B2:/,B3:0%/,E2:#,##0.00/Right,E3:0.000/Right", Read(outFile, "S", styles));
         }
 
         [Fact]
@@ -192,7 +194,8 @@ namespace Kokyosuikei.Tests
                 a.Descendants<DDRI.NonVisualDrawingProperties>().First().Name + ":" + a.FromMarker.RowId.Text + "-" + a.ToMarker.RowId.Text));
 
         // Sheet S: A1 shared string, B1..B6 values, C2, D4 and C6 formulas in a calculation chain, E2/E3
-        // right-aligned (style 1), six defined names and five shapes (two named "Dup"); style 0 is left-aligned.
+        // right-aligned (style 1), six defined names and five shapes (two named "Dup"); style 0 has no
+        // alignment, and its cells no s attribute.
         private static void BuildTemplate(string path)
         {
             using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
@@ -201,7 +204,7 @@ namespace Kokyosuikei.Tests
                 wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new SharedStringTable(new SharedStringItem(new Text("Label")));
                 wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new NumberingFormats(),
                     new Fonts(new Font()), new Fills(new Fill()), new Borders(new Border()),
-                    new CellFormats(Xf(HorizontalAlignmentValues.Left), Xf(HorizontalAlignmentValues.Right)) { Count = 2 });
+                    new CellFormats(new CellFormat { NumberFormatId = 0 }, Xf(HorizontalAlignmentValues.Right)) { Count = 2 });
                 var ws = wb.AddNewPart<WorksheetPart>();
                 ws.Worksheet = new Worksheet(new SheetData(
                     new Row(new Cell(new CellValue("0")) { CellReference = "A1", DataType = CellValues.SharedString }, C("B1", "t")) { RowIndex = 1 },
@@ -225,7 +228,7 @@ namespace Kokyosuikei.Tests
 
         private static Cell C(string r, string v, string f = null, uint s = 0)
         {
-            var c = new Cell(new CellValue(v)) { CellReference = r, StyleIndex = s, DataType = char.IsDigit(v[0]) ? CellValues.Number : CellValues.String };
+            var c = new Cell(new CellValue(v)) { CellReference = r, StyleIndex = s > 0 ? (UInt32Value)s : null, DataType = char.IsDigit(v[0]) ? CellValues.Number : CellValues.String };
             if (f != null) c.PrependChild(new CellFormula(f));
             return c;
         }
