@@ -1441,8 +1441,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             Cell cell = cells.First();
             NumberingFormat numberingFormat = new NumberingFormat();
 
-            // Throws when the stylesheet has no numFmts element.
-            NumberingFormats numberingFormats = _document.WorkbookPart.WorkbookStylesPart.Stylesheet.NumberingFormats;
+            // A stylesheet without custom formats has no numFmts element, so one is added.
+            Stylesheet stylesheet = _document.WorkbookPart.WorkbookStylesPart.Stylesheet;
+            NumberingFormats numberingFormats = stylesheet.NumberingFormats ?? (stylesheet.NumberingFormats = new NumberingFormats());
             // Each call takes the next free id after the existing ones. Custom ids must be 164 or
             // higher.
             numberingFormat.NumberFormatId = UInt32Value.FromUInt32(numberingFormats.Elements<NumberingFormat>().Select(n => n.NumberFormatId.Value).DefaultIfEmpty(163u).Max() + 1);

@@ -195,14 +195,14 @@ namespace Kokyosuikei.Tests
 
         // Sheet S: A1 shared string, B1..B6 values, C2, D4 and C6 formulas in a calculation chain, E2/E3
         // right-aligned (style 1), six defined names and five shapes (two named "Dup"); style 0 has no
-        // alignment, and its cells no s attribute.
+        // alignment, and its cells no s attribute; there are no custom number formats.
         private static void BuildTemplate(string path)
         {
             using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
             {
                 var wb = doc.AddWorkbookPart();
                 wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new SharedStringTable(new SharedStringItem(new Text("Label")));
-                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new NumberingFormats(),
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(
                     new Fonts(new Font()), new Fills(new Fill()), new Borders(new Border()),
                     new CellFormats(new CellFormat { NumberFormatId = 0 }, Xf(HorizontalAlignmentValues.Right)) { Count = 2 });
                 var ws = wb.AddNewPart<WorksheetPart>();
