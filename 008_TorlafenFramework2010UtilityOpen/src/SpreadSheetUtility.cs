@@ -667,9 +667,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
 
             // Changing table definition and table id on the replica worksheet.
             int sheetNumTableDefParts = wsPart.GetPartsCountOfType<TableDefinitionPart>();
-            // The new table ids start after the number of tables on the source sheet. They are not
-            // checked against tables on other sheets, so the ids may still collide.
-            int tableId = sheetNumTableDefParts;
+            // The new table ids start after the largest table id in the workbook, so the ids and
+            // names of every copy stay unique.
+            int tableId = wbPart.WorksheetParts.SelectMany(p => p.TableDefinitionParts).Select(t => (int)t.Table.Id.Value).DefaultIfEmpty(0).Max();
 
             if (sheetNumTableDefParts > 0)
                 FixupTableParts(ref tableId, sWorkBook, sheetNumTableDefParts);

@@ -165,6 +165,17 @@ namespace Kokyosuikei.Tests
                 string.Join(",", wb.Workbook.Sheets.Elements<Sheet>().Select(s => s.Name + ":" + s.State?.Value))));
         }
 
+        [Fact]
+        public void CopiedSheetsGetTablesOfTheirOwn()
+        {
+            string outFile = OpenTemplate();
+            _u.CopySheet("S", "S2");
+            _u.CopySheet("S", "S3");
+            _u.Dispose();
+            Assert.Equal("1 T,2 CopiedTable2,3 CopiedTable3", Read(outFile, "S", (wb, ws) => string.Join(",",
+                wb.WorksheetParts.SelectMany(p => p.TableDefinitionParts).Select(t => t.Table.Id + " " + t.Table.Name).OrderBy(n => n))));
+        }
+
         // --- helpers -------------------------------------------------------------------------
 
         private string OpenTemplate()
@@ -194,7 +205,7 @@ namespace Kokyosuikei.Tests
                 a.Descendants<DDRI.NonVisualDrawingProperties>().First().Name + ":" + a.FromMarker.RowId.Text + "-" + a.ToMarker.RowId.Text));
 
         // Sheet S: A1 shared string, B1..B6 values, C2, D4 and C6 formulas in a calculation chain, E2/E3
-        // right-aligned (style 1), six defined names and five shapes (two named "Dup"); style 0 has no
+        // right-aligned (style 1), six defined names and five shapes (two named "Dup"), table T on B1:B4; style 0 has no
         // alignment, and its cells no s attribute; there are no custom number formats.
         private static void BuildTemplate(string path)
         {
@@ -215,6 +226,9 @@ namespace Kokyosuikei.Tests
                 var dp = ws.AddNewPart<DrawingsPart>();
                 dp.WorksheetDrawing = new DDRI.WorksheetDrawing(Shape("Top", 0), Shape("Two", 1), Shape("Six", 5), Shape("Dup", 9), Shape("Dup", 10));
                 ws.Worksheet.Append(new Drawing { Id = ws.GetIdOfPart(dp) });
+                var tp = ws.AddNewPart<TableDefinitionPart>();
+                tp.Table = new Table(new TableColumns(new TableColumn { Id = 1, Name = "t" }) { Count = 1 }) { Id = 1, Name = "T", DisplayName = "T", Reference = "B1:B4" };
+                ws.Worksheet.Append(new TableParts(new TablePart { Id = ws.GetIdOfPart(tp) }) { Count = 1 });
                 wb.Workbook = new Workbook(new Sheets(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "S" }),
                     new DefinedNames(new[] { "Title=S!$B$1", "List=S!$B$2", "Range=S!$B$2:$B$20", "Num=S!$E$2", "Six=S!$B$6", "Memo='メモ 1'!$B$2" }
                         .Select(s => new DefinedName(s.Split('=')[1]) { Name = s.Split('=')[0] })));
