@@ -664,6 +664,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             WorksheetPart replicaWsPart = newWbPart.AddPart(wsPart);
             // This is the copy that is now owned by this workbook.
             WorksheetPart sWorkBook = wbPart.AddPart(replicaWsPart);
+            // The temporary package and its stream are no longer needed.
+            spreadsheet.Dispose();
+            fileStream.Dispose();
 
             // Changing table definition and table id on the replica worksheet.
             int sheetNumTableDefParts = wsPart.GetPartsCountOfType<TableDefinitionPart>();
