@@ -660,6 +660,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             // Add a new workbook part.
             WorkbookPart newWbPart = spreadsheet.AddWorkbookPart();
 
+            // The clone is taken from the saved parts, so the edits made so far are saved first.
+            wsPart.Worksheet.Save();
+            wsPart.DrawingsPart?.WorksheetDrawing.Save();
             // Cloning  worksheet part from original spreadsheet to the new workbook.
             WorksheetPart replicaWsPart = newWbPart.AddPart(wsPart);
             // This is the copy that is now owned by this workbook.

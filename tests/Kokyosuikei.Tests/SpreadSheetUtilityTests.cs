@@ -109,8 +109,10 @@ namespace Kokyosuikei.Tests
         {
             string outFile = OpenTemplate();
             _u.RemoveDraw("S", "Dup");
+            _u.CopySheet("S", "S2");
             _u.Dispose();
             Assert.Equal("Top:0-0,Two:1-1,Six:5-5", Read(outFile, "S", Anchors));
+            Assert.Equal("Top:0-0,Two:1-1,Six:5-5", Read(outFile, "S2", Anchors));
         }
 
         [Fact]
@@ -141,6 +143,7 @@ namespace Kokyosuikei.Tests
         public void SheetsAreCopiedRenamedHiddenAndDeleted()
         {
             string outFile = OpenTemplate();
+            _u.SetCellValue("S", "B", 3u, "set", CellValues.String);
             _u.CopySheet("S", "S2");
             _u.SetCellValue("S2", "B", 2u, "changed", CellValues.String);
             _u.ChangeSheetName("S2", "Copy");
@@ -150,6 +153,7 @@ namespace Kokyosuikei.Tests
             Assert.Equal(4, _u.GetSheetCount());
             Assert.Equal("2", _u.GetCellValue("S", "B", 2u));
             Assert.Equal("changed", _u.GetCellValue("Copy", "B", 2u));
+            Assert.Equal("set", _u.GetCellValue("Copy", "B", 3u));
 
             // "1" ends the name of 'メモ 1', whose Memo stays; S's calculation chain gives i on its first entry only,
             // as Excel writes it; Memo quotes its sheet.
