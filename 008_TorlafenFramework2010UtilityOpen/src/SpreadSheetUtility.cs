@@ -1204,12 +1204,12 @@ namespace Torlafen.Framework2010.Utility.OpenXml
 
         /// <summary>
         /// Moves every reference at or after moveRow by destRowFrom minus rowIndex. Each reference,
-        /// relative or with $, is rewritten once, in place; a name followed by "(" is a function
-        /// and stays. Sheet-name text that looks like a reference is moved as well.
+        /// relative or with $, is rewritten once, in place; a name followed by "(" is a function,
+        /// and one followed by "!" or "'" a sheet name, and stays.
         /// </summary>
         private static string ChangeCellFormula(string cellFormula, uint rowIndex, uint destRowFrom, uint moveRow)
         {
-            Regex reg = new Regex(@"(\$?[A-Za-z]+\$?)(\d+)(?![\d(])");
+            Regex reg = new Regex(@"(\$?[A-Za-z]+\$?)(\d+)(?![\d(!'])");
             return reg.Replace(cellFormula, data =>
             {
                 uint oldRow = uint.Parse(data.Groups[2].Value);
@@ -1243,8 +1243,9 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                         if (cell.CellFormula != null)
                         {
                             // References to a source row point at the matching copied row. Other
-                            // references and constants stay, and each reference changes once.
-                            cell.CellFormula.Text = Regex.Replace(cell.CellFormula.Text, @"([A-Za-z]+)(\d+)", m =>
+                            // references, constants, and function and sheet names (followed by "(",
+                            // "!" or "'") stay, and each reference changes once.
+                            cell.CellFormula.Text = Regex.Replace(cell.CellFormula.Text, @"([A-Za-z]+)(\d+)(?![\d(!'])", m =>
                             {
                                 uint oIndex = uint.Parse(m.Groups[2].Value);
                                 if (oIndex < copyRowFrom || oIndex > copyRowTo)

@@ -82,7 +82,7 @@ namespace Kokyosuikei.Tests
             _u.Dispose();
 
             Assert.Equal("B3+B4", Read(outFile, "S", (wb, ws) => Formula(ws, "C3")));
-            Assert.Equal("B5*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D5")));
+            Assert.Equal("B5*4+A15+Sheet4!A1", Read(outFile, "S", (wb, ws) => Formula(ws, "D5")));
             Assert.Equal("SUM($B$1:$B$5)+LOG10(B5)", Read(outFile, "S", (wb, ws) => Formula(ws, "C7")));
             Assert.Equal("Title=S!$B$1,List=S!$B$3,Range=S!$B$3:$B$21,Num=S!$E$3,Six=S!$B$7,Memo='メモ 1'!$B$2", Read(outFile, "S", Names));
             Assert.Equal("Top:0-0,Two:2-2,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
@@ -97,9 +97,9 @@ namespace Kokyosuikei.Tests
             Assert.Equal("six", _u.GetCellValue("Six"));
             _u.Dispose();
 
-            // A15: A14 was pushed down by the inserted row; the constant 4 is not a row.
-            Assert.Equal("B4*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D4")));
-            Assert.Equal("B6*4+A15", Read(outFile, "S", (wb, ws) => Formula(ws, "D6")));
+            // A15: A14 was pushed down by the inserted row; the constant 4 and the sheet name are not rows.
+            Assert.Equal("B4*4+A15+Sheet4!A1", Read(outFile, "S", (wb, ws) => Formula(ws, "D4")));
+            Assert.Equal("B6*4+A15+Sheet4!A1", Read(outFile, "S", (wb, ws) => Formula(ws, "D6")));
             Assert.Equal("Title=S!$B$1,List=S!$B$2,Range=S!$B$2:$B$20,Num=S!$E$2,Six=S!$B$7,Memo='メモ 1'!$B$2", Read(outFile, "S", Names));
             Assert.Equal("Top:0-0,Two:1-1,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
         }
@@ -225,7 +225,7 @@ namespace Kokyosuikei.Tests
                     new Row(new Cell(new CellValue("0")) { CellReference = "A1", DataType = CellValues.SharedString }, C("B1", "t")) { RowIndex = 1 },
                     new Row(C("B2", "2"), C("C2", "5", "B2+B3"), C("E2", "1.5", null, 1)) { RowIndex = 2 },
                     new Row(C("B3", "3"), C("E3", "2.5", null, 1)) { RowIndex = 3 },
-                    new Row(C("B4", "4"), C("D4", "16", "B4*4+A14")) { RowIndex = 4 },
+                    new Row(C("B4", "4"), C("D4", "16", "B4*4+A14+Sheet4!A1")) { RowIndex = 4 },
                     new Row(C("B6", "six"), C("C6", "0", "SUM($B$1:$B$4)+LOG10(B4)")) { RowIndex = 6 }));
                 var dp = ws.AddNewPart<DrawingsPart>();
                 dp.WorksheetDrawing = new DDRI.WorksheetDrawing(Shape("Top", 0), Shape("Two", 1), Shape("Six", 5), Shape("Dup", 9), Shape("Dup", 10));
