@@ -981,17 +981,19 @@ namespace Torlafen.Framework2010.Utility.OpenXml
                 string fN = item.Text;
                 string[] d1 = fN.Split('!');
                 string sN = d1[0].Replace("'", "");
-                // Assumes every defined name is a plain Sheet!Ref. A name without "!" throws on
-                // d1[1].
-                if (sheetName == sN)
+                // Assumes every defined name is a plain Sheet!Ref, or areas of it joined by ",". A
+                // name without "!" throws on d1[1]. A whole-column reference such as $A:$B has no
+                // row and stays.
+                if (sheetName == sN && Regex.IsMatch(d1[1], @"\d"))
                 {
                     string cN = GetColumnName(d1[1].Replace("$", ""));
                     uint oldRow = GetRowIndex(d1[1].Replace("$", ""));
                     if (oldRow >= moveRow)
                     {
-                        // Every row number in the reference shifts. A range name moves only when its
-                        // first row is at or after moveRow.
-                        item.Text = d1[0] + "!" + Regex.Replace(d1[1], @"\d+", m => (uint.Parse(m.Value) + moveRowCnt).ToString());
+                        // Every row number in the reference and in its further areas shifts; digits
+                        // followed by "!" or "'" end a sheet name and stay. A range name moves only
+                        // when its first row is at or after moveRow.
+                        item.Text = d1[0] + "!" + Regex.Replace(fN.Substring(d1[0].Length + 1), @"\d+(?![\d!'])", m => (uint.Parse(m.Value) + moveRowCnt).ToString());
                     }
                 }
             }
