@@ -841,6 +841,8 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             // Kept so the calculation-chain entries can be matched after the sheet element is
             // gone. Throws when the sheet does not exist.
             uint Sheetid = selectSheet.SheetId;
+            // The position of the sheet, which a local defined name holds as its localSheetId.
+            uint sheetIndex = (uint)workbookPart.Workbook.Descendants<Sheet>().ToList().IndexOf(selectSheet);
 
             WorksheetPart worksheetPart = (WorksheetPart)workbookPart.GetPartById(selectSheet.Id);
 
@@ -853,9 +855,12 @@ namespace Torlafen.Framework2010.Utility.OpenXml
             {
                 foreach (DefinedName child in definedNames.Elements<DefinedName>().ToList())
                 {
-                    // Sheet! or 'Sheet 1'! at the start of the text or after "," or "(".
+                    // Sheet! or 'Sheet 1'! at the start of the text or after "," or "(". Local names
+                    // of the later sheets move up one position.
                     if (Regex.IsMatch(child.Text, "(^|[,(])('?)" + Regex.Escape(sheetName) + @"\2!"))
                         child.Remove();
+                    else if (child.LocalSheetId?.Value > sheetIndex)
+                        child.LocalSheetId = child.LocalSheetId.Value - 1;
                 }
             }
 

@@ -84,7 +84,7 @@ namespace Kokyosuikei.Tests
             Assert.Equal("B3+B4", Read(outFile, "S", (wb, ws) => Formula(ws, "C3")));
             Assert.Equal("B5*4+A15+Sheet4!A1", Read(outFile, "S", (wb, ws) => Formula(ws, "D5")));
             Assert.Equal("SUM($B$1:$B$5)+LOG10(B5)", Read(outFile, "S", (wb, ws) => Formula(ws, "C7")));
-            Assert.Equal("Title=S!$B$1,List=S!$B$3,Range=S!$B$3:$B$21,Num=S!$E$3,Six=S!$B$7,Memo='メモ 1'!$B$2,Cols=S!$A:$B,Area=S!$B$4,S!$D$5", Read(outFile, "S", Names));
+            Assert.Equal("Title=S!$B$1,List=S!$B$3,Range=S!$B$3:$B$21,Num=S!$E$3,Six=S!$B$7,Memo='メモ 1'!$B$2,Cols=S!$A:$B,Area=S!$B$4,S!$D$5,Local1=Copy!$B$2", Read(outFile, "S", Names));
             Assert.Equal("Top:0-0,Two:2-2,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
         }
 
@@ -100,7 +100,7 @@ namespace Kokyosuikei.Tests
             // A15: A14 was pushed down by the inserted row; the constant 4 and the sheet name are not rows.
             Assert.Equal("B4*4+A15+Sheet4!A1", Read(outFile, "S", (wb, ws) => Formula(ws, "D4")));
             Assert.Equal("B6*4+A15+Sheet4!A1", Read(outFile, "S", (wb, ws) => Formula(ws, "D6")));
-            Assert.Equal("Title=S!$B$1,List=S!$B$2,Range=S!$B$2:$B$20,Num=S!$E$2,Six=S!$B$7,Memo='メモ 1'!$B$2,Cols=S!$A:$B,Area=S!$B$3,S!$D$4", Read(outFile, "S", Names));
+            Assert.Equal("Title=S!$B$1,List=S!$B$2,Range=S!$B$2:$B$20,Num=S!$E$2,Six=S!$B$7,Memo='メモ 1'!$B$2,Cols=S!$A:$B,Area=S!$B$3,S!$D$4,Local1=Copy!$B$2", Read(outFile, "S", Names));
             Assert.Equal("Top:0-0,Two:1-1,Six:6-6,Dup:10-10,Dup:11-11", Read(outFile, "S", Anchors));
         }
 
@@ -164,7 +164,7 @@ namespace Kokyosuikei.Tests
             Assert.Equal(1, _u.GetSheetCount());
             Assert.Equal(string.Empty, _u.GetCellValue("Title"));
             _u.Dispose();
-            Assert.Equal(string.Empty, Read(outFile, "Copy", Names));
+            Assert.Equal("Local0=Copy!$B$2", Read(outFile, "Copy", Names));
             Assert.Equal("Copy:Hidden", Read(outFile, "Copy", (wb, ws) =>
                 string.Join(",", wb.Workbook.Sheets.Elements<Sheet>().Select(s => s.Name + ":" + s.State?.Value))));
         }
@@ -201,15 +201,16 @@ namespace Kokyosuikei.Tests
         private static string Formula(WorksheetPart ws, string cellRef) =>
             ws.Worksheet.Descendants<Cell>().First(c => c.CellReference == cellRef).CellFormula.Text;
 
+        // A local name shows the position of its sheet after its name.
         private static string Names(WorkbookPart wb, WorksheetPart ws) =>
-            string.Join(",", wb.Workbook.DefinedNames.Elements<DefinedName>().Select(n => n.Name + "=" + n.Text));
+            string.Join(",", wb.Workbook.DefinedNames.Elements<DefinedName>().Select(n => n.Name + n.LocalSheetId?.Value + "=" + n.Text));
 
         private static string Anchors(WorkbookPart wb, WorksheetPart ws) =>
             string.Join(",", ws.DrawingsPart.WorksheetDrawing.Elements<DDRI.TwoCellAnchor>().Select(a =>
                 a.Descendants<DDRI.NonVisualDrawingProperties>().First().Name + ":" + a.FromMarker.RowId.Text + "-" + a.ToMarker.RowId.Text));
 
         // Sheet S: A1 shared string, B1..B6 values, C2, D4 and C6 formulas in a calculation chain, E2/E3
-        // right-aligned (style 1), eight defined names, five shapes (two named "Dup") and table T on B1:B4;
+        // right-aligned (style 1), nine defined names, five shapes (two named "Dup") and table T on B1:B4;
         // style 0 has no alignment, and its cells no s attribute; there are no custom number formats.
         private static void BuildTemplate(string path)
         {
@@ -234,8 +235,9 @@ namespace Kokyosuikei.Tests
                 tp.Table = new Table(new TableColumns(new TableColumn { Id = 1, Name = "t" }) { Count = 1 }) { Id = 1, Name = "T", DisplayName = "T", Reference = "B1:B4" };
                 ws.Worksheet.Append(new TableParts(new TablePart { Id = ws.GetIdOfPart(tp) }) { Count = 1 });
                 wb.Workbook = new Workbook(new Sheets(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "S" }),
-                    new DefinedNames(new[] { "Title=S!$B$1", "List=S!$B$2", "Range=S!$B$2:$B$20", "Num=S!$E$2", "Six=S!$B$6", "Memo='メモ 1'!$B$2", "Cols=S!$A:$B", "Area=S!$B$3,S!$D$4" }
+                    new DefinedNames(new[] { "Title=S!$B$1", "List=S!$B$2", "Range=S!$B$2:$B$20", "Num=S!$E$2", "Six=S!$B$6", "Memo='メモ 1'!$B$2", "Cols=S!$A:$B", "Area=S!$B$3,S!$D$4", "Local=Copy!$B$2" }
                         .Select(s => new DefinedName(s.Split('=')[1]) { Name = s.Split('=')[0] })));
+                ((DefinedName)wb.Workbook.DefinedNames.LastChild).LocalSheetId = 1; // the place of Copy
                 wb.AddNewPart<CalculationChainPart>().CalculationChain = new CalculationChain(
                     new CalculationCell { CellReference = "C2", SheetId = 1 }, new CalculationCell { CellReference = "D4" }, new CalculationCell { CellReference = "C6" });
             }
