@@ -1212,7 +1212,8 @@ namespace Torlafen.Framework2010.Utility.OpenXml
         /// <summary>
         /// Moves every reference at or after moveRow by destRowFrom minus rowIndex. Each reference,
         /// relative or with $, is rewritten once, in place; a name followed by "(" is a function,
-        /// and one followed by "!" or "'" a sheet name, and stays.
+        /// one followed by "!" or "'" a sheet name, and both stay. A reference after a sheet name
+        /// shifts as well, although it points into that sheet.
         /// </summary>
         private static string ChangeCellFormula(string cellFormula, uint rowIndex, uint destRowFrom, uint moveRow)
         {
