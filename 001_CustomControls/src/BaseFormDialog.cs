@@ -684,7 +684,7 @@ namespace CustomControls
                 {
                     btn.BackgroundImage = Image.FromFile(string.Format(@"{0}{1}_disable.png", imagePath, btnName));
                 }
-                // the image replaced is released, and with it the file it was loaded from
+                // The image replaced is released, and with it the file it was loaded from.
                 oldImage.Dispose();
             }
         }
